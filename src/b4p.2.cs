@@ -8,7 +8,7 @@ using ControlsExDevice;
 using Dbasic.EnhancedControls;
 using GPS;
 using Microsoft.Win32;
-using NotifyIcon;
+using NotifyIconNS;
 using Regex;
 using Registry;
 using Exception = System.Exception;

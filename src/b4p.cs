@@ -191,10 +191,10 @@ namespace Dbasic {
 				tdRunning=System.Threading.Thread.CurrentThread;
 				b4pdir=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC="true";
-				// CodeBase begins with "file:\". The first 6 characters are removed to leave a
-				// plain directory path.
-				if (b4pdir.StartsWith(@"file:\")) {
-					b4pdir=b4pdir.Remove(0,6);
+				// CodeBase's folder begins with "file:\" on Windows and "file:/" under Mono on Linux.
+				// "file:\", or "file:" before a "/", is removed to leave a plain absolute folder path.
+				if (b4pdir.StartsWith(@"file:\") || b4pdir.StartsWith("file:/")) {
+					b4pdir=b4pdir.Remove(0,b4pdir[5]=='/' ? 5 : 6);
 					// cPPC stays "true" unless the path had that prefix and the platform is not
 					// WinCE.
 					if (System.Environment.OSVersion.Platform!=System.PlatformID.WinCE)cPPC="false";
