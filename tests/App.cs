@@ -46,14 +46,18 @@ sealed class App : IDisposable {
 		Main.Invoke(a);
 	}
 
-	/// <summary>Runs a sub from htSubs on the program's thread, as an event would.</summary>
-	public void Sub(string name, params object[] args) {
-		Do(() => ((Delegate)Program.htSubs[name]).DynamicInvoke(args));
+	/// <summary>Runs a sub from htSubs on the program's thread, as an event would, and returns what it returns.</summary>
+	public string Sub(string name, params object[] args) {
+		return (string)Do(() => ((Delegate)Program.htSubs[name]).DynamicInvoke(args));
 	}
 
 	/// <summary>Starts the sub without waiting, then answers the message box it shows with the button; returns the box's text.</summary>
 	public string Answer(string button, string sub, params object[] args) {
-		Main.BeginInvoke(new Action(() => ((Delegate)Program.htSubs[sub]).DynamicInvoke(args)));
+		return Answer(button, () => ((Delegate)Program.htSubs[sub]).DynamicInvoke(args));
+	}
+
+	public string Answer(string button, Action act) {
+		Main.BeginInvoke(act);
 		return Reply(button);
 	}
 
