@@ -64,11 +64,19 @@ sealed class App : IDisposable {
 	/// <summary>Answers the message box now open with the button ("Yes", "No", "OK") and returns its text.</summary>
 	public string Reply(string button) {
 		Form box=Wait(() => Array.Find(OpenForms(), f => f.GetType().Name=="MessageBoxForm" && f.Visible));
-		return (string)Do(() => {
+		string text=(string)Do(() => {
 			foreach (Control c in box.Controls)
 				if (c is Button && c.Text.Replace("&", "")==button) ((Button)c).PerformClick();
 			return box.GetType().GetField("msgbox_text", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(box);
 		});
+		// The sub goes on once the box's loop has ended, unless the answer closed the program.
+		try {
+			Wait(() => (bool)Do(() => box.Visible) ? null : box);
+			Thread.Sleep(100);
+			Do(() => null);
+		} catch (InvalidOperationException) {
+		}
+		return text;
 	}
 
 	/// <summary>True when the program's thread has ended.</summary>
