@@ -79,9 +79,13 @@ namespace Dbasic {
 		public IComparer GetComparar(int kind) {
 			return new CCompareNumbers();
 		}
-		/// <summary>Starts the program without the shell, so Mono finds it by its path.</summary>
+		/// <summary>
+		/// Starts the program without the shell. Windows paths go with backslashes as slashes: the
+		/// program's is found against the working directory, and a path among the arguments reaches
+		/// it whole.
+		/// </summary>
 		public void Shell(string file, string args) {
-			Process.Start(new ProcessStartInfo(file, args) { UseShellExecute=false });
+			Process.Start(new ProcessStartInfo(file.Replace('\\', '/'), args.Replace('\\', '/')) { UseShellExecute=false });
 		}
 		public string GetStringFromObject(object o) {
 			return o==null ? "" : o.ToString();
