@@ -252,6 +252,14 @@ namespace Dbasic.EnhancedControls {
 		public bool multiline {
 			set { Multiline=value; if (value) ScrollBars=ScrollBars.Vertical; }
 		}
+		/// <summary>
+		/// A multi-line box keeps its line breaks as "\r\n", as the Windows text box the code was
+		/// written for does, also where the text came with this platform's "\n".
+		/// </summary>
+		public override string Text {
+			get { return base.Text; }
+			set { base.Text=Multiline && value!=null ? value.Replace("\r\n", "\n").Replace("\n", "\r\n") : value; }
+		}
 		public void AddEvents() {
 			AddRunTimeEvent("gotfocus", name+"_gotfocus");
 			AddRunTimeEvent("keypress", name+"_keypress");

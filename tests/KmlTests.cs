@@ -32,7 +32,7 @@ public class KmlTests {
 			app.Do(() => app.Control<CEnhancedCombo>("__main_cmbextention").SelectedIndex=1);
 			Assert.Equal("cimg0001.nef", name.Text);
 			app.Do(() => app.Control<CEnhancedCombo>("__main_cmbgoocom").SelectedIndex=2);
-			Assert.Equal("Air Field"+Environment.NewLine, comment.Text);
+			Assert.Equal("Air Field\r\n", comment.Text);
 			Assert.Equal("", caption.Text);
 			app.Do(() => app.Control<CEnhancedCheckBox>("__main_chkset").Checked=true);
 			app.Sub("__main_chkset_click");
@@ -43,12 +43,12 @@ public class KmlTests {
 			app.Sub("__main_txttitle_gotfocus");
 			Assert.Equal("cimg0001.nef", caption.Text);
 			Assert.False(app.Control<CEnhancedCheckBox>("__main_chkset").Checked);
-			app.Do(() => { caption.Text="Tower"; comment.Text="Nice view"; });
+			app.Do(() => { caption.Text="Tower"; app.Control<CEnhancedCombo>("__main_cmbgoocom").SelectedIndex=3; });
 			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_buttgoosave_click"));
 			string kml=File.ReadAllText(Path.Combine(app.Dir, "documents/MyTrip/cimg0001.nef.kml"));
 			Assert.Contains("<name>Tower</name>", kml);
 			Assert.Contains("<img src=\"http://www./cimg0001.nef\" />", kml);
-			Assert.Contains("Nice view", kml);
+			Assert.Contains("<br /><br />Airport<br />\r\n", kml);
 			Assert.Contains("<coordinates>139.767341666667,35.6814216666667,0</coordinates>", kml);
 			Assert.DoesNotContain("Author:", kml);
 			Assert.Equal("cimg0002.nef", name.Text);
