@@ -350,7 +350,10 @@ namespace Dbasic.EnhancedControls {
 				return;
 			}
 			Form form=(Form)parent;
-			if (form.Menu==null) form.Menu=new MainMenu();
+			if (form.Menu==null) {
+				form.Menu=new MainMenu();
+				form.ClientSize=new Size(240, 270);
+			}
 			form.Menu.MenuItems.Add(this);
 		}
 		public void AddEvents() {
