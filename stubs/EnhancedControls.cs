@@ -350,11 +350,10 @@ namespace Dbasic.EnhancedControls {
 				return;
 			}
 			Form form=(Form)parent;
-			if (form.Menu==null) {
-				form.Menu=new MainMenu();
-				form.ClientSize=new Size(240, 270);
-			}
+			if (form.Menu==null) form.Menu=new MainMenu();
 			form.Menu.MenuItems.Add(this);
+			// Mono leaves the menu bar out of the client area once the menu holds an item.
+			form.ClientSize=new Size(240, 270);
 		}
 		public void AddEvents() {
 			AddRunTimeEvent("click", name+"_click");
