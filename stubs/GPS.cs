@@ -43,7 +43,7 @@ namespace GPS {
 						if (f.Length<10) break;
 						SetTime(f[1]);
 						bool fix=f[6]!="" && f[6]!="0";
-						SetPosition(fix, f);
+						SetPosition(fix, f, 2);
 						SeaLevelAltitude=fix ? Number(f[9]) : InvalidData;
 						SatelliteUsedCount=f[7]=="" ? (int)InvalidData : int.Parse(f[7], CultureInfo.InvariantCulture);
 						return true;
@@ -51,7 +51,7 @@ namespace GPS {
 						if (f.Length<10) break;
 						if (f[9].Length==6) date=new DateTime(2000+int.Parse(f[9].Substring(4, 2)), int.Parse(f[9].Substring(2, 2)), int.Parse(f[9].Substring(0, 2)));
 						SetTime(f[1]);
-						SetPosition(f[2]=="A", new string[] { f[0], f[1], f[3], f[4], f[5], f[6] });
+						SetPosition(f[2]=="A", f, 3);
 						return true;
 					case "GSA":
 						if (f.Length>15) PositionDilutionOfPrecision=f[2]=="1" || f[15]=="" ? InvalidData : Number(f[15]);
@@ -78,10 +78,10 @@ namespace GPS {
 			string[] f=line.Substring(1).Split(',');
 			return f[0].Length==5 ? f : null;
 		}
-		/// <summary>Fields 2 to 5 hold ddmm.mmmm, N or S, dddmm.mmmm, E or W.</summary>
-		private void SetPosition(bool fix, string[] f) {
-			Latitude=fix ? Degrees(f[2], f[3]=="S") : InvalidData;
-			Longitude=fix ? Degrees(f[4], f[5]=="W") : InvalidData;
+		/// <summary>From field at on: ddmm.mmmm, N or S, dddmm.mmmm, E or W.</summary>
+		private void SetPosition(bool fix, string[] f, int at) {
+			Latitude=fix ? Degrees(f[at], f[at+1]=="S") : InvalidData;
+			Longitude=fix ? Degrees(f[at+2], f[at+3]=="W") : InvalidData;
 		}
 		private void SetTime(string hhmmss) {
 			if (hhmmss.Length>=6) timeOfDay=new TimeSpan(0, int.Parse(hhmmss.Substring(0, 2)), int.Parse(hhmmss.Substring(2, 2)), int.Parse(hhmmss.Substring(4, 2)), hhmmss.Length>7 ? (int)(Number("0"+hhmmss.Substring(6))*1000) : 0);
