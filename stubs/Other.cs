@@ -93,9 +93,12 @@ namespace Dbasic {
 		public Bitmap GetBitmapFromResource(string name) {
 			return new Bitmap(typeof(Other).Assembly.GetManifestResourceStream(name));
 		}
-		/// <summary>An image passes through; a name loads that image from the program's folder.</summary>
+		private Hashtable loaded=new Hashtable();
+		/// <summary>An image passes through; a name loads that image from the program's folder, once.</summary>
 		public Image GetBitmapFromString(object x) {
-			return x as Image ?? new Bitmap(Path.Combine(app.b4pdir, (string)x));
+			if (x is Image) return (Image)x;
+			if (!loaded.Contains(x)) loaded[x]=new Bitmap(Path.Combine(app.b4pdir, (string)x));
+			return (Image)loaded[x];
 		}
 		public string FixRuntimeControlName(string name, string module) {
 			return "_"+module+"_"+name;
