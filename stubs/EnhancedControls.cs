@@ -13,14 +13,14 @@ namespace Dbasic.EnhancedControls {
 		public Hashtable htShemotAzamim=new Hashtable();
 		private b4p app;
 		/// <summary>
-		/// Made first of all; it sets the culture the code formats and parses with (b4p.cul),
-		/// since ToLower(null) throws. The invariant culture keeps "." in the numbers of the KML.
-		/// </summary>
-		/// <summary>
 		/// The controls' own font, in place of the handheld's Tahoma: Liberation Sans (Arial's
 		/// widths) where it is installed, so that the texts fit the handheld's layout.
 		/// </summary>
 		public static readonly Font HandheldFont=new Font("Liberation Sans", 8.25f);
+		/// <summary>
+		/// Made first of all; it sets the culture the code formats and parses with (b4p.cul),
+		/// since ToLower(null) throws. The invariant culture keeps "." in the numbers of the KML.
+		/// </summary>
 		public CEnhancedObject(b4p app) {
 			this.app=app;
 			b4p.cul=System.Globalization.CultureInfo.InvariantCulture;
@@ -253,12 +253,15 @@ namespace Dbasic.EnhancedControls {
 			set { Multiline=value; if (value) ScrollBars=ScrollBars.Vertical; }
 		}
 		/// <summary>
-		/// A multi-line box keeps its line breaks as "\r\n", as the Windows text box the code was
-		/// written for does, also where the text came with this platform's "\n".
+		/// A multi-line box gives and keeps its line breaks as "\r\n", as the Windows text box the
+		/// code was written for does, also where they came as this platform's "\n", set or typed.
 		/// </summary>
 		public override string Text {
-			get { return base.Text; }
-			set { base.Text=Multiline && value!=null ? value.Replace("\r\n", "\n").Replace("\n", "\r\n") : value; }
+			get { return CRLF(base.Text); }
+			set { base.Text=CRLF(value); }
+		}
+		private string CRLF(string text) {
+			return Multiline && text!=null ? text.Replace("\r\n", "\n").Replace("\n", "\r\n") : text;
 		}
 		public void AddEvents() {
 			AddRunTimeEvent("gotfocus", name+"_gotfocus");

@@ -46,6 +46,12 @@ sealed class App : IDisposable {
 		Main.Invoke(a);
 	}
 
+	/// <summary>Types the keys at the end of the box's text as the keyboard does, a WM_CHAR each ("\r" for Enter).</summary>
+	public void Type(TextBox box, string keys) {
+		MethodInfo wndProc=typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic|BindingFlags.Instance);
+		Do(() => { box.Select(box.TextLength, 0); foreach (char key in keys) wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) }); });
+	}
+
 	/// <summary>Runs a sub from htSubs on the program's thread, as an event would, and returns what it returns.</summary>
 	public string Sub(string name, params object[] args) {
 		return (string)Do(() => ((Delegate)Program.htSubs[name]).DynamicInvoke(args));

@@ -44,11 +44,13 @@ public class KmlTests {
 			Assert.Equal("cimg0001.nef", caption.Text);
 			Assert.False(app.Control<CEnhancedCheckBox>("__main_chkset").Checked);
 			app.Do(() => { caption.Text="Tower"; app.Control<CEnhancedCombo>("__main_cmbgoocom").SelectedIndex=3; });
+			app.Type(comment, "View from the top\rsecond line");
 			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_buttgoosave_click"));
 			string kml=File.ReadAllText(Path.Combine(app.Dir, "documents/MyTrip/cimg0001.nef.kml"));
 			Assert.Contains("<name>Tower</name>", kml);
 			Assert.Contains("<img src=\"http://www./cimg0001.nef\" />", kml);
-			Assert.Contains("<br /><br />Airport<br />\r\n", kml);
+			Assert.Contains("<br /><br />Airport<br />", kml);
+			Assert.Contains("View from the top<br />second line", kml);
 			Assert.Contains("<coordinates>139.767341666667,35.6814216666667,0</coordinates>", kml);
 			Assert.DoesNotContain("Author:", kml);
 			Assert.Equal("cimg0002.nef", name.Text);
