@@ -6,6 +6,8 @@ using System.IO;
 namespace GPS {
 	public class GPSDriver {
 		private StreamReader reader;
+		/// <summary>The next fix's first position sentence, read ahead by GetGpsData.</summary>
+		private string next;
 		private DateTime date;
 		private TimeSpan? timeOfDay;
 		/// <summary>Given for fields with no fix: no latitude, longitude, height or count takes it.</summary>
@@ -27,18 +29,31 @@ namespace GPS {
 		public void Close() {
 			if (reader!=null) reader.Close();
 			reader=null;
+			next=null;
 		}
 		/// <summary>
-		/// Reads on to the next position sentence (GGA or RMC) and returns true once it is decoded;
-		/// at the end of a plain file it returns false at once, and lines added later are read on
-		/// the next call. A device is read as it sends, so the wait is the device's own.
+		/// Reads one fix: its position sentences (GGA, RMC) and the GSA and GSV among them, up to the
+		/// next fix's first position sentence (a new time, or a kind already read), which is kept for
+		/// the next call. Returns true once a fix is read; at the end of a plain file it returns what
+		/// it read, false at once where nothing was new, and lines added later are read on the next
+		/// call. A device is read as it sends, so the wait is the device's own.
 		/// </summary>
 		public bool GetGpsData(int ms) {
-			string line;
-			while ((line=reader.ReadLine())!=null) {
+			string line, fixTime=null, kinds="";
+			while ((line=next ?? reader.ReadLine())!=null) {
+				next=null;
 				string[] f=Fields(line);
 				if (f==null) continue;
-				switch (f[0].Substring(2)) {
+				string kind=f[0].Substring(2);
+				if ((kind=="GGA" || kind=="RMC") && f.Length>=10) {
+					if (fixTime!=null && (f[1]!=fixTime || kinds.Contains(kind))) {
+						next=line;
+						return true;
+					}
+					fixTime=f[1];
+					kinds+=kind;
+				}
+				switch (kind) {
 					case "GGA":
 						if (f.Length<10) break;
 						SetTime(f[1]);
@@ -46,13 +61,13 @@ namespace GPS {
 						SetPosition(fix, f, 2);
 						SeaLevelAltitude=fix ? Number(f[9]) : InvalidData;
 						SatelliteUsedCount=f[7]=="" ? (int)InvalidData : int.Parse(f[7], CultureInfo.InvariantCulture);
-						return true;
+						break;
 					case "RMC":
 						if (f.Length<10) break;
 						if (f[9].Length==6) date=new DateTime(2000+int.Parse(f[9].Substring(4, 2)), int.Parse(f[9].Substring(2, 2)), int.Parse(f[9].Substring(0, 2)));
 						SetTime(f[1]);
 						SetPosition(f[2]=="A", f, 3);
-						return true;
+						break;
 					case "GSA":
 						if (f.Length>15) PositionDilutionOfPrecision=f[2]=="1" || f[15]=="" ? InvalidData : Number(f[15]);
 						break;
@@ -61,7 +76,7 @@ namespace GPS {
 						break;
 				}
 			}
-			return false;
+			return fixTime!=null;
 		}
 		/// <summary>The fields of a sentence, or null when it is not one or its checksum is wrong.</summary>
 		private static string[] Fields(string line) {
