@@ -45,7 +45,8 @@ namespace GPS {
 				string[] f=Fields(line);
 				if (f==null) continue;
 				string kind=f[0].Substring(2);
-				if ((kind=="GGA" || kind=="RMC") && f.Length>=10) {
+				if (kind=="GGA" || kind=="RMC") {
+					if (f.Length<10) continue;
 					if (fixTime!=null && (f[1]!=fixTime || kinds.Contains(kind))) {
 						next=line;
 						return true;
@@ -55,7 +56,6 @@ namespace GPS {
 				}
 				switch (kind) {
 					case "GGA":
-						if (f.Length<10) break;
 						SetTime(f[1]);
 						bool fix=f[6]!="" && f[6]!="0";
 						SetPosition(fix, f, 2);
@@ -63,7 +63,6 @@ namespace GPS {
 						SatelliteUsedCount=f[7]=="" ? (int)InvalidData : int.Parse(f[7], CultureInfo.InvariantCulture);
 						break;
 					case "RMC":
-						if (f.Length<10) break;
 						if (f[9].Length==6) date=new DateTime(2000+int.Parse(f[9].Substring(4, 2)), int.Parse(f[9].Substring(2, 2)), int.Parse(f[9].Substring(0, 2)));
 						SetTime(f[1]);
 						SetPosition(f[2]=="A", f, 3);
