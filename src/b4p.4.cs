@@ -276,17 +276,17 @@ namespace Dbasic
         }
 
         /// <summary>
-        /// Replaces the file name's extension with the chosen one, or appends it when there is no
-        /// dot. With "track.kml" and ".gpx" the dot is at 5, giving "track" + ".gpx".
+        /// Replaces the file name's extension, after its last dot, with the chosen one, or appends it
+        /// when there is no dot. With "track.kml" and ".gpx" the dot is at 5, giving "track" + ".gpx".
         /// </summary>
         private string __main_cmbextention_selectionchanged(string var__main_index, string var__main_value)
         {
             string dotIndex = "";
             try
             {
-                dotIndex = __main_txtgooname.Text.IndexOf(".", 0).ToString((IFormatProvider)cul);
-                // A dot at position 0 is not greater than 0 and is not -1, so a name starting with
-                // "." is left unchanged.
+                dotIndex = __main_txtgooname.Text.LastIndexOf(".").ToString((IFormatProvider)cul);
+                // A last dot at position 0 is not greater than 0 and is not -1, so a name whose only
+                // dot is its first character is left unchanged.
                 if ((((dotIndex == "")) ? 0 : Double.Parse(dotIndex, (IFormatProvider)cul)) > 0)
                 {
                     __main_txtgooname.Text = Other.SubString(__main_txtgooname.Text, 0, (int)((dotIndex == "") ? 0 : Double.Parse(dotIndex, (IFormatProvider)cul))) + var__main_value;
