@@ -45,7 +45,8 @@ if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")).ToStrin
  {
   htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir, "shashin.ini"), System.Text.Encoding.UTF8));
   // A missing line becomes "@eof@". That is harmless for text fields, but bool.Parse throws on it,
-  // so a short file aborts the rest of start-up through ShowError.
+  // so a short or damaged file ends the reading below with ShowError.
+  try {
   __main_txtauthor.Text = ((__vlocal0=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal0);
   __main_txtserver.Text = ((__vlocal1=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal1);
   __main_chkampm.Checked = bool.Parse(((__vlocal2=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal2).ToLower(cul));
@@ -66,6 +67,19 @@ if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")).ToStrin
   var__main_geo_alt = ((__vlocal9=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal9);
   __main_chkdst.Checked = bool.Parse(((__vlocal10=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal10).ToLower(cul));
   __main_chkdecimal.Checked = bool.Parse(((__vlocal11=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal11).ToLower(cul));
+  } catch (Exception e) {
+   // Answering No ends the program as before. Otherwise what was read stays, a prefix, counter or
+   // extension not read takes the first start's default below, the file is closed and start-up
+   // goes on.
+   if (ShowError(e, "__main_app_start"))
+    return "";
+   if (__main_cmbpfile.SelectedIndex < 0)
+    __main_cmbpfile.SelectedIndex = 2;
+   if (var__main_imgcnt == "" || var__main_imgcnt == "@eof@")
+    var__main_imgcnt = "1";
+   if (__main_cmbextention.SelectedIndex < 0)
+    __main_cmbextention.SelectedIndex = 0;
+  }
   if (htStreams.Contains("_main_c1"))
    {
     ((IStream)htStreams["_main_c1"]).Close();
