@@ -374,7 +374,8 @@ __main_s = __main_t.IndexOf("<altitude>",0).ToString(cul);
 __main_q = __main_t.IndexOf("</altitude>",(int)((__main_s == "" ? 0 : double.Parse(__main_s, cul))+1)).ToString(cul);
 var__main_ggh = this.Other.SubString(__main_t,(int)((__main_s == "" ? 0 : double.Parse(__main_s, cul)) + 10),(int)((__main_q == "" ? 0 : double.Parse(__main_q, cul)) - (__main_s == "" ? 0 : double.Parse(__main_s, cul)) - 10));
 // The coordinates are rounded to 8 decimals for display only. Character 176 is the degree sign.
-__main_t = (("Caption: " + __main_r + "\r\n") + "Latitude: " + Math.Round((var__main_ggb == "" ? 0 : double.Parse(var__main_ggb, cul)),8).ToString(cul) + (char)(176) + "\r\n" + "Longitude: " + Math.Round((var__main_ggl == "" ? 0 : double.Parse(var__main_ggl, cul)),8).ToString(cul) + (char)(176) + "\r\n");
+// The caption is shown as typed, with the characters escaped in the file turned back.
+__main_t = (("Caption: " + System.Net.WebUtility.HtmlDecode(__main_r) + "\r\n") + "Latitude: " + Math.Round((var__main_ggb == "" ? 0 : double.Parse(var__main_ggb, cul)),8).ToString(cul) + (char)(176) + "\r\n" + "Longitude: " + Math.Round((var__main_ggl == "" ? 0 : double.Parse(var__main_ggl, cul)),8).ToString(cul) + (char)(176) + "\r\n");
 __main_t = (__main_t + "Altitude: " + var__main_ggh + " m");
 __main_labfile.Text = __main_t;
 if (htStreams.Contains("_main_c1"))
@@ -386,6 +387,13 @@ if (htStreams.Contains("_main_c1"))
 __tmpvar = "";
     return __tmpvar;
     } catch (Exception e) {
+      // A file lacking a tag throws above: its reader is closed here, so the next open or save can add
+      // the key again.
+      if (htStreams.Contains("_main_c1"))
+       {
+        ((IStream)htStreams["_main_c1"]).Close();
+        htStreams.Remove("_main_c1");
+       }
       ShowError(e, "__main_fileopenshow");
     }
     return "";

@@ -431,7 +431,8 @@ namespace Dbasic
 			var__main_data  = var__main_data + "<?xml version=" + '"'.ToString(cul) + "1.0" + '"'.ToString(cul) + " encoding=" + '"'.ToString(cul) + "UTF-8" + '"'.ToString(cul) + "?>\r\n";
 			var__main_data  = var__main_data + "<kml xmlns=" + '"'.ToString(cul) + "http://earth.google.com/kml/2.2" + '"'.ToString(cul) + ">\r\n";
 			var__main_data  = var__main_data + "<Document>\r\n";
-			var__main_data  = var__main_data + "\t" + "<name>" + __main_txtdocument.Text + "</name>\r\n";
+			// The document name and caption are escaped, so an "&" or "<" in them keeps the file valid XML.
+			var__main_data  = var__main_data + "\t" + "<name>" + System.Security.SecurityElement.Escape(__main_txtdocument.Text) + "</name>\r\n";
 			var__main_data  = var__main_data + "\t" + "<Style id=" + '"'.ToString(cul) + "sn_camera_copy1" + '"'.ToString(cul) + ">\r\n";
 			var__main_data  = var__main_data + "\t\t" + "<IconStyle>\r\n";
 			var__main_data  = var__main_data + "\t\t\t" + "<color>ffffaa55</color>\r\n";
@@ -472,7 +473,7 @@ namespace Dbasic
 			var__main_data  = var__main_data + "\t\t" + "</ListStyle>\r\n";
 			var__main_data  = var__main_data + "\t" + "</Style>\r\n";
 			var__main_data  = var__main_data + "\t" + "<Placemark>\r\n";
-			var__main_data  = var__main_data + "\t\t" + "<name>" + var__main_tx + "</name>\r\n";
+			var__main_data  = var__main_data + "\t\t" + "<name>" + System.Security.SecurityElement.Escape(var__main_tx) + "</name>\r\n";
 			var__main_data  = var__main_data + "\t\t" + "<description><![CDATA[\r\n";
 			var__main_data  = var__main_data + "\t\t" + "<!--THIS IS THE LOCATION OF YOUR PHOTO FILE-->\r\n";
 			var__main_data  = var__main_data + "\t\t" + "<img src=" + '"'.ToString(cul) + var__main_s + var__main_ph.ToLower(cul) + '"'.ToString(cul) + " />\r\n";
@@ -528,7 +529,16 @@ namespace Dbasic
 			return "";
 			}
 			catch (Exception e)
-			{ShowError(e, "__main_createkml");}
+			{
+			// A write that failed leaves its writer under the key: it is taken out, so the next save
+			// can add it, and closed, which may fail again once the first error is being shown.
+			if(htStreams.Contains("_main_c1"))
+			{
+				IStream failed  = (IStream)htStreams["_main_c1"];
+				htStreams.Remove("_main_c1");
+				try { failed.Close(); } catch (IOException) {}
+			}
+			ShowError(e, "__main_createkml");}
 			finally
 			{}
 			return "";

@@ -291,6 +291,8 @@ namespace Dbasic.EnhancedControls {
 		public string name;
 		public CEnhancedLabel(b4p app) {
 			Font=CEnhancedObject.HandheldFont;
+			// As on the handheld, "&" shows as it is (a caption such as "Tower & Park").
+			UseMnemonic=false;
 		}
 	}
 

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Dbasic.EnhancedControls;
 using Xunit;
 
@@ -43,11 +45,14 @@ public class KmlTests {
 			app.Sub("__main_txttitle_gotfocus");
 			Assert.Equal("cimg0001.nef", caption.Text);
 			Assert.False(app.Control<CEnhancedCheckBox>("__main_chkset").Checked);
-			app.Do(() => { caption.Text="Tower"; app.Control<CEnhancedCombo>("__main_cmbgoocom").SelectedIndex=3; });
+			app.Do(() => { caption.Text="Tower <Gate> & Park"; app.Control<CEnhancedTextBox>("__main_txtdocument").Text="Trip & Co"; app.Control<CEnhancedCombo>("__main_cmbgoocom").SelectedIndex=3; });
 			app.Type(comment, "View from the top\rsecond line");
 			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_buttgoosave_click"));
-			string kml=File.ReadAllText(Path.Combine(app.Dir, "documents/MyTrip/cimg0001.nef.kml"));
-			Assert.Contains("<name>Tower</name>", kml);
+			string kml=File.ReadAllText(Path.Combine(app.Dir, "documents/Trip & Co/cimg0001.nef.kml"));
+			XNamespace ns="http://earth.google.com/kml/2.2";
+			XElement document=XDocument.Parse(kml).Root.Element(ns+"Document");
+			Assert.Equal("Trip & Co", (string)document.Element(ns+"name"));
+			Assert.Equal("Tower <Gate> & Park", (string)document.Element(ns+"Placemark").Element(ns+"name"));
 			Assert.Contains("<img src=\"http://www./cimg0001.nef\" />", kml);
 			Assert.Contains("<br /><br />Airport<br />", kml);
 			Assert.Contains("View from the top<br />second line", kml);
@@ -60,6 +65,17 @@ public class KmlTests {
 			Assert.Equal("cimg0001.nef", name.Text);
 			app.Do(() => name.Text="");
 			Assert.Equal("No filename specified.", app.Answer("OK", "__main_buttgoosave_click"));
+
+			app.Sub("__main_buttgoomanage_click");
+			app.Do(() => app.Control<CEnhancedListBox>("__main_lstdirs").SelectedIndex=1);
+			Assert.StartsWith("Caption: Tower <Gate> & Park\r\n", app.Control<CEnhancedLabel>("__main_labfile").Text);
+			// A full storage card: the write fails, and the next save still works.
+			Process.Start("ln", "-s /dev/full \""+Path.Combine(app.Dir, "documents/Trip & Co/full.jpg.kml")+"\"").WaitForExit();
+			app.Do(() => name.Text="full.jpg");
+			Assert.Equal("File exists. Overwrite?", app.Answer("Yes", "__main_buttgoosave_click"));
+			Assert.StartsWith("An error occurred on sub __main_createkml.", app.Reply("Yes"));
+			app.Do(() => name.Text="cimg0003.jpg");
+			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_buttgoosave_click"));
 		}
 	}
 
@@ -111,6 +127,10 @@ public class KmlTests {
 			Assert.Equal("Delete empty document?", app.Answer("Yes", () => dirs.SelectedIndex=0));
 			Assert.False(Directory.Exists(Path.Combine(app.Dir, "documents/Empty")));
 			Assert.Equal("quicksave", app.Do(() => string.Join(" ", dirs.Items.Cast<object>())));
+			// A file without coordinates is reported, and its reader no longer blocks the next save.
+			File.WriteAllText(Path.Combine(app.Dir, "documents/quicksave/2.kml"), "<Placemark><name>No place</name></Placemark>");
+			Assert.StartsWith("An error occurred on sub __main_fileopenshow.", app.Answer("Yes", "__main_buttgoomanage_click"));
+			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_imgsat_click"));
 		}
 	}
 
