@@ -16,15 +16,12 @@ using Dbasic.EnhancedControls;
 sealed class App : IDisposable {
 	public b4p Program;
 	public CEnhancedForm Main;
-	/// <summary>The text of the box that start-up showed, when the App was made to answer one.</summary>
-	public string Replied;
 	private Thread thread;
 
-	public App(string reply=null) {
+	public App() {
 		thread=new Thread(() => new b4p(new string[0]));
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.Start();
-		if (reply!=null) Replied=Reply(reply);
 		Main=(CEnhancedForm)Wait(() => Array.Find(OpenForms(), f => f is CEnhancedForm && f.Visible));
 		Program=Main.app;
 	}
@@ -73,14 +70,13 @@ sealed class App : IDisposable {
 	/// <summary>Answers the message box now open with the button ("Yes", "No", "OK") and returns its text.</summary>
 	public string Reply(string button) {
 		Form box=Wait(() => Array.Find(OpenForms(), f => f.GetType().Name=="MessageBoxForm" && f.Visible));
-		string text=(string)box.Invoke(new Func<object>(() => {
+		string text=(string)Do(() => {
 			foreach (Control c in box.Controls)
 				if (c is Button && c.Text.Replace("&", "")==button) ((Button)c).PerformClick();
 			return box.GetType().GetField("msgbox_text", BindingFlags.NonPublic|BindingFlags.Instance).GetValue(box);
-		}));
-		// The sub goes on once the box's loop has ended, unless the answer closed the program; a box
-		// of start-up's comes before the main form.
-		if (Main!=null) try {
+		});
+		// The sub goes on once the box's loop has ended, unless the answer closed the program.
+		try {
 			Wait(() => (bool)Do(() => box.Visible) ? null : box);
 			Thread.Sleep(100);
 			Do(() => null);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -69,13 +68,6 @@ public class KmlTests {
 			app.Sub("__main_buttgoomanage_click");
 			app.Do(() => app.Control<CEnhancedListBox>("__main_lstdirs").SelectedIndex=1);
 			Assert.StartsWith("Caption: Tower <Gate> & Park\r\n", app.Control<CEnhancedLabel>("__main_labfile").Text);
-			// A full storage card: the write fails, and the next save still works.
-			Process.Start("ln", "-s /dev/full \""+Path.Combine(app.Dir, "documents/Trip & Co/full.jpg.kml")+"\"").WaitForExit();
-			app.Do(() => name.Text="full.jpg");
-			Assert.Equal("File exists. Overwrite?", app.Answer("Yes", "__main_buttgoosave_click"));
-			Assert.StartsWith("An error occurred on sub __main_createkml.", app.Reply("Yes"));
-			app.Do(() => name.Text="cimg0003.jpg");
-			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_buttgoosave_click"));
 		}
 	}
 

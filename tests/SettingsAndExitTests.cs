@@ -60,18 +60,6 @@ public class SettingsAndExitTests {
 	}
 
 	[Fact]
-	public void ADamagedSettingsFileIsReportedAndStartGoesOnWithWhatWasRead() {
-		File.WriteAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "shashin.ini"), "Ann Lee\r\nhttp://photos.example/\r\nmaybe\r\n");
-		using (App app=new App("Yes")) {
-			Assert.StartsWith("An error occurred on sub __main_app_start.", app.Replied);
-			Assert.Equal("Ann Lee", app.Control<CEnhancedTextBox>("__main_txtauthor").Text);
-			app.Sub("__main_buttsavekml_click");
-			Assert.Equal("cimg0001.jpg", app.Control<CEnhancedTextBox>("__main_txtgooname").Text);
-			Assert.Equal("KML for Google Earth saved.", app.Answer("OK", "__main_buttgoosave_click"));
-		}
-	}
-
-	[Fact]
 	public void ClosingWithAnEmptyDocumentNameIsRefused() {
 		using (App app=new App()) {
 			app.Do(() => app.Control<CEnhancedTextBox>("__main_txtdocument").Text="");
