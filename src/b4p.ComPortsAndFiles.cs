@@ -133,30 +133,30 @@ namespace Dbasic
                     var__main_subkeys = __main_reg.GetSubKeyNames("Drivers\\Active");
                     outerIndex = "0";
                     outerLast = ((Array)var__main_subkeys).GetLength(0) - 1;
-                    outerCounter = Double.Parse(outerIndex, (IFormatProvider)cul);
+                    outerCounter = Double.Parse(outerIndex, cul);
                     while ((outerCounter <= outerLast))
                     {
                         // The loop counters are doubles and the indexes are kept as
                         // culture-formatted strings. The index string is parsed back on every
                         // access; an empty string maps to index 0.
-                        var__main_values = __main_reg.GetValueNames("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]);
+                        var__main_values = __main_reg.GetValueNames("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]);
                         innerIndex = "0";
                         innerLast = ((Array)var__main_values).GetLength(0) - 1;
-                        innerCounter = Double.Parse(innerIndex, (IFormatProvider)cul);
+                        innerCounter = Double.Parse(innerIndex, cul);
                         while ((innerCounter <= innerLast))
                         {
-                            valueName = ((string[])var__main_values)[(int)((innerIndex == "") ? 0 : Double.Parse(innerIndex, (IFormatProvider)cul))];
+                            valueName = ((string[])var__main_values)[(int)((innerIndex == "") ? 0 : Double.Parse(innerIndex, cul))];
                             // Only the "Name" value matters. Once it is found, the inner loop
                             // breaks either way, so a driver is checked once no matter how many
                             // values it has.
                             if ((LCompareEqual(((valueName == null)) ? "" : valueName, "Name")))
                             {
-                                name = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]), "Name"));
+                                name = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]), "Name"));
                                 if ((Other.SubString(name, 0, 3) == "COM"))
                                 {
-                                    driverKey = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]), "Key"));
-                                    description = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]), "FriendlyName"));
-                                    pnpId = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]), "PnpId"));
+                                    driverKey = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]), "Key"));
+                                    description = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]), "FriendlyName"));
+                                    pnpId = Other.GetStringFromObject(__main_reg.GetValue(("Drivers\\Active\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]), "PnpId"));
                                     // A PnpId containing "GPS" in any letter case marks this port
                                     // as the GPS port. If several match, the last one scanned
                                     // wins.
@@ -184,9 +184,9 @@ namespace Dbasic
                                     break;
                                 }
                             }
-                            innerCounter = innerCounter + 1; innerIndex = innerCounter.ToString((IFormatProvider)cul);
+                            innerCounter = innerCounter + 1; innerIndex = innerCounter.ToString(cul);
                         }
-                        outerCounter = outerCounter + 1; outerIndex = outerCounter.ToString((IFormatProvider)cul);
+                        outerCounter = outerCounter + 1; outerIndex = outerCounter.ToString(cul);
                     }
                     // Sorting before display puts the ports in comparer order rather than registry
                     // enumeration order.
@@ -195,11 +195,11 @@ namespace Dbasic
                     // For an empty list Count - 1 is -1, so the loop does not run. The 0 fallback
                     // for a null list would index into it.
                     listLast = ((__main_al1 != null)) ? __main_al1.Count - 1 : 0;
-                    listCounter = Double.Parse(outerIndex, (IFormatProvider)cul);
+                    listCounter = Double.Parse(outerIndex, cul);
                     while ((listCounter <= listLast))
                     {
-                        __main_lbcom.Items.Add(__main_al1[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))].ToString());
-                        listCounter = listCounter + 1; outerIndex = listCounter.ToString((IFormatProvider)cul);
+                        __main_lbcom.Items.Add(__main_al1[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))].ToString());
+                        listCounter = listCounter + 1; outerIndex = listCounter.ToString(cul);
                     }
                     // From here on, a failure is retried as a resume at the end instead of being
                     // shown as an error. The COM list above is already in the listbox by then.
@@ -216,38 +216,38 @@ namespace Dbasic
                     {
                         outerIndex = "0";
                         btOuterLast = ((Array)var__main_subkeys).GetLength(0) - 1;
-                        btOuterCounter = Double.Parse(outerIndex, (IFormatProvider)cul);
+                        btOuterCounter = Double.Parse(outerIndex, cul);
                         while ((btOuterCounter <= btOuterLast))
                         {
-                            var__main_values = __main_reg.GetValueNames(("Software\\Widcomm\\Connections\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]));
+                            var__main_values = __main_reg.GetValueNames(("Software\\Widcomm\\Connections\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]));
                             innerIndex = "0";
                             btInnerLast = ((Array)var__main_values).GetLength(0) - 1;
-                            btInnerCounter = Double.Parse(innerIndex, (IFormatProvider)cul);
+                            btInnerCounter = Double.Parse(innerIndex, cul);
                             while ((btInnerCounter <= btInnerLast))
                             {
-                                btValueName = ((string[])var__main_values)[(int)((innerIndex == "") ? 0 : Double.Parse(innerIndex, (IFormatProvider)cul))];
+                                btValueName = ((string[])var__main_values)[(int)((innerIndex == "") ? 0 : Double.Parse(innerIndex, cul))];
                                 // A connection counts only if it has a ComPortNumber value, and is
                                 // listed as "COM" + number + ": " + BDName, for example "COM8:
                                 // MyGps".
                                 if ((LCompareEqual(((btValueName == null)) ? "" : btValueName, "ComPortNumber")))
                                 {
-                                    name = Other.GetStringFromObject(__main_reg.GetValue(("Software\\Widcomm\\Connections\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]), "BDName"));
-                                    description = Other.GetStringFromObject(__main_reg.GetValue(("Software\\Widcomm\\Connections\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))]), "ComPortNumber"));
+                                    name = Other.GetStringFromObject(__main_reg.GetValue(("Software\\Widcomm\\Connections\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]), "BDName"));
+                                    description = Other.GetStringFromObject(__main_reg.GetValue(("Software\\Widcomm\\Connections\\" + ((string[])var__main_subkeys)[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))]), "ComPortNumber"));
                                     __main_al1.Add(("COM" + description + ": " + name));
                                     break;
                                 }
-                                btInnerCounter = btInnerCounter + 1; innerIndex = btInnerCounter.ToString((IFormatProvider)cul);
+                                btInnerCounter = btInnerCounter + 1; innerIndex = btInnerCounter.ToString(cul);
                             }
-                            btOuterCounter = btOuterCounter + 1; outerIndex = btOuterCounter.ToString((IFormatProvider)cul);
+                            btOuterCounter = btOuterCounter + 1; outerIndex = btOuterCounter.ToString(cul);
                         }
                         __main_al1.Sort(Other.GetComparar(1));
                         outerIndex = "0";
                         btListLast = ((__main_al1 != null)) ? __main_al1.Count - 1 : 0;
-                        btListCounter = Double.Parse(outerIndex, (IFormatProvider)cul);
+                        btListCounter = Double.Parse(outerIndex, cul);
                         while ((btListCounter <= btListLast))
                         {
-                            __main_lbcom.Items.Add(__main_al1[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, (IFormatProvider)cul))].ToString());
-                            btListCounter = btListCounter + 1; outerIndex = btListCounter.ToString((IFormatProvider)cul);
+                            __main_lbcom.Items.Add(__main_al1[(int)((outerIndex == "") ? 0 : Double.Parse(outerIndex, cul))].ToString());
+                            btListCounter = btListCounter + 1; outerIndex = btListCounter.ToString(cul);
                         }
                     }
                 }
@@ -284,14 +284,14 @@ namespace Dbasic
             string dotIndex = "";
             try
             {
-                dotIndex = __main_txtgooname.Text.LastIndexOf(".").ToString((IFormatProvider)cul);
+                dotIndex = __main_txtgooname.Text.LastIndexOf(".").ToString(cul);
                 // A last dot at position 0 is not greater than 0 and is not -1, so a name whose only
                 // dot is its first character is left unchanged.
-                if ((((dotIndex == "")) ? 0 : Double.Parse(dotIndex, (IFormatProvider)cul)) > 0)
+                if ((((dotIndex == "")) ? 0 : Double.Parse(dotIndex, cul)) > 0)
                 {
-                    __main_txtgooname.Text = Other.SubString(__main_txtgooname.Text, 0, (int)((dotIndex == "") ? 0 : Double.Parse(dotIndex, (IFormatProvider)cul))) + var__main_value;
+                    __main_txtgooname.Text = Other.SubString(__main_txtgooname.Text, 0, (int)((dotIndex == "") ? 0 : Double.Parse(dotIndex, cul))) + var__main_value;
                 }
-                if ((LCompareEqual(dotIndex, ( - 1).ToString((IFormatProvider)cul))))
+                if ((LCompareEqual(dotIndex, ( - 1).ToString(cul))))
                 {
                     __main_txtgooname.Text = __main_txtgooname.Text + var__main_value;
                 }
@@ -325,7 +325,7 @@ namespace Dbasic
             {
                 // The selection index maps straight into alfiles, which relies on lstfiles being
                 // filled from alfiles in the same order.
-                var__main_curfile = __main_alfiles[(int)((var__main_index == "") ? 0 : Double.Parse(var__main_index, (IFormatProvider)cul))].ToString();
+                var__main_curfile = __main_alfiles[(int)((var__main_index == "") ? 0 : Double.Parse(var__main_index, cul))].ToString();
                 __main_fileopenshow();
                 return "";
             }
@@ -357,7 +357,7 @@ namespace Dbasic
             {
                 // Blocks for up to 5000 ms waiting for GPS data. Only a "true" result triggers
                 // decoding, so a tick with no fix leaves the last position unchanged.
-                if ((__main_gps.GetGpsData(5000).ToString((IFormatProvider)cul).ToLower(cul) == "true"))
+                if ((__main_gps.GetGpsData(5000).ToString(cul).ToLower(cul) == "true"))
                 {
                     __main_gps_gpsdecoded();
                 }
@@ -412,16 +412,16 @@ namespace Dbasic
                 __main_lstfiles.Items.Clear();
                 // FileSearch is given the list's name, not the list, and fills alfiles itself. The
                 // list must be cleared first or the results would pile up.
-                Other.FileSearch("__main_alfiles", __main_aldirs[(int)((var__main_index == "") ? 0 : Double.Parse(var__main_index, (IFormatProvider)cul))].ToString(), "*").ToString((IFormatProvider)cul);
+                Other.FileSearch("__main_alfiles", __main_aldirs[(int)((var__main_index == "") ? 0 : Double.Parse(var__main_index, cul))].ToString(), "*").ToString(cul);
                 __main_alfiles.Sort(Other.GetComparar(1));
                 index = "0";
                 last = ((__main_alfiles != null)) ? __main_alfiles.Count - 1 : 0;
-                counter = Double.Parse(index, (IFormatProvider)cul);
+                counter = Double.Parse(index, cul);
                 while ((counter <= last))
                 {
                     // Shows only the file name, while alfiles keeps full paths for later use.
-                    __main_lstfiles.Items.Add(System.IO.Path.GetFileName(__main_alfiles[(int)((index == "") ? 0 : Double.Parse(index, (IFormatProvider)cul))].ToString()));
-                    counter = counter + 1; index = counter.ToString((IFormatProvider)cul);
+                    __main_lstfiles.Items.Add(System.IO.Path.GetFileName(__main_alfiles[(int)((index == "") ? 0 : Double.Parse(index, cul))].ToString()));
+                    counter = counter + 1; index = counter.ToString(cul);
                 }
                 if ((__main_alfiles.Count > 0))
                 {
@@ -440,14 +440,14 @@ namespace Dbasic
             try
             {
                 // Entry 0 of the combo is ignored and leaves the text fields as they are.
-                if ((__main_cmbgoocom.SelectedIndex.ToString((IFormatProvider)cul) == "0"))
+                if ((__main_cmbgoocom.SelectedIndex.ToString(cul) == "0"))
                 {
                     return "";
                 }
                 // Replaces the description with the selected value and a newline. The title
                 // follows it only while chkset is checked.
                 __main_txtdescription.Text = var__main_value + System.Environment.NewLine;
-                if ((__main_chkset.Checked.ToString((IFormatProvider)cul).ToLower(cul).ToLower(cul) == "true"))
+                if ((__main_chkset.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true"))
                 {
                     __main_txttitle.Text = var__main_value;
                 }
@@ -464,7 +464,7 @@ namespace Dbasic
             try
             {
                 // Toggles the settings panel. The form is refreshed so the change shows at once.
-                __main_pansetting.Visible = Boolean.Parse((!(__main_pansetting.Visible.ToString((IFormatProvider)cul).ToLower(cul).ToLower(cul) == "true")).ToString((IFormatProvider)cul).ToLower(cul).ToLower(cul));
+                __main_pansetting.Visible = Boolean.Parse((!(__main_pansetting.Visible.ToString(cul).ToLower(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul));
                 __main_frmgps.Refresh();
                 return "";
             }

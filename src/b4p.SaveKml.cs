@@ -308,7 +308,7 @@ namespace Dbasic
 			}
 			// GPS time is taken as ticks, so var__main_dtz must also be in ticks; an offset given
 			// in hours would shift the clock by only a few hundred nanoseconds.
-			var__main_t  = ((double)__main_gps.Time + (var__main_dtz == "" ? 0d : double.Parse(var__main_dtz, cul))).ToString(cul);
+			var__main_t  = (__main_gps.Time + (var__main_dtz == "" ? 0d : double.Parse(var__main_dtz, cul))).ToString(cul);
 			var__main_msg  = "GPS date and time converted to local is " + "\r\n" + new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).ToString(dateFormat, cul) + " " + new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).ToString(timeFormat, cul) + "\r\n" + "Set device time?";
 			var__main_msg  = ((int)MessageBox.Show(var__main_msg, " Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
 			// MessageBox returns 7 for No; any other answer goes on to set the clock.

@@ -194,10 +194,10 @@ return "";
 if (!resume_skip)
  {
 error_context = 1;
-__main_txtgooname.Text = (__main_cmbpfile.Items[(int)(((double)__main_cmbpfile.SelectedIndex))].ToString() + ((__vlocal12="D4".ToLower(cul))[0] != 'd' ? (var__main_imgcnt == "" ? 0 : double.Parse(var__main_imgcnt, cul)).ToString(__vlocal12, cul) : ((int)(var__main_imgcnt == "" ? 0 : double.Parse(var__main_imgcnt, cul))).ToString(__vlocal12, cul)) + __main_cmbextention.Items[(int)(((double)__main_cmbextention.SelectedIndex))].ToString());
+__main_txtgooname.Text = (__main_cmbpfile.Items[__main_cmbpfile.SelectedIndex].ToString() + ((__vlocal12="D4".ToLower(cul))[0] != 'd' ? (var__main_imgcnt == "" ? 0 : double.Parse(var__main_imgcnt, cul)).ToString(__vlocal12, cul) : ((int)(var__main_imgcnt == "" ? 0 : double.Parse(var__main_imgcnt, cul))).ToString(__vlocal12, cul)) + __main_cmbextention.Items[__main_cmbextention.SelectedIndex].ToString());
 __main_txtgooname.Focus();
 __main_txttitle.Text = "";
-__main_txtgooname.SelectionStart = ((int)(((double)__main_txtgooname.Text.Length)));
+__main_txtgooname.SelectionStart = __main_txtgooname.Text.Length;
  }
   __tmpvar = "";
     return __tmpvar;
@@ -340,7 +340,7 @@ __tmpvar = "";
     private string __main_pai(string __main_x)
   {
   string __tmpvar;
-    try {__tmpvar = ((__main_x == "" ? 0 : double.Parse(__main_x, cul)) - Math.Floor(((double)((__main_x == "" ? 0 : double.Parse(__main_x, cul)) / (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))))) * (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))).ToString(cul);
+    try {__tmpvar = ((__main_x == "" ? 0 : double.Parse(__main_x, cul)) - Math.Floor((__main_x == "" ? 0 : double.Parse(__main_x, cul)) / (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))) * (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))).ToString(cul);
     return __tmpvar;
     } catch (Exception e) {
       ShowError(e, "__main_pai");
@@ -468,7 +468,7 @@ this.Other.DirSearch("__main_aldirs",b4pdir + @"\" + "documents","*").ToString(c
 __main_aldirs.Sort(this.Other.GetComparar(1));
 // The upper bound is Count - 1. With no folders it is -1, so the loop body never runs and nothing
 // is selected.
-__main_q = (((double)__main_aldirs.Count) - 1).ToString(cul);
+__main_q = (__main_aldirs.Count - 1).ToString(cul);
 __main_kdx0 = (double.Parse((__main_q),cul));
 __main_kdx1 = (double.Parse(("0"),cul));
 for (  ; __main_kdx1 <= __main_kdx0; ) {

@@ -46,7 +46,7 @@ namespace Dbasic
                 // after the terminator would be appended.
                 if (LCompareEqual((((byte[]) var__main_zti)[(int) (i == "" ? 0 : double.Parse((i), cul))]).ToString((cul)), "0"))
                     break;
-                tmpName = (tmpName) + (((char) (ushort) ((double) ((byte[]) var__main_zti)[(int) (
+                tmpName = (tmpName) + (((char) (((byte[]) var__main_zti)[(int) (
                                                                 i == "" ? 0 : double.Parse((i), cul))])).ToString((cul)));
                 {
                     double index0 = (index = (index) + (2));
@@ -104,7 +104,7 @@ namespace Dbasic
             // yhoku is the Julian date of the preceding 0h UT (a JD ending in .5). The
             // sidereal-time polynomial below is evaluated at midnight, and the time of day is
             // added separately through dut.
-            yhoku = (((System.Math.Floor((double) ((var__main_jd == "" ? 0 : double.Parse((var__main_jd), cul)) - 0.5d)))
+            yhoku = (((System.Math.Floor((var__main_jd == "" ? 0 : double.Parse((var__main_jd), cul)) - 0.5d))
                       + 0.5d)).ToString(cul);
             y = (((((yhoku == "" ? 0 : double.Parse((yhoku), cul)) - 2451545.0d) / 36525.0d))).ToString(cul);
             // The obliquity polynomial gives degrees; dividing by rad turns it into radians, so
@@ -181,8 +181,8 @@ namespace Dbasic
         {
             retValue =
                 ((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) -
-                 (System.Math.Floor((double) ((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) /
-                                              24.0d))) * 24.0d).ToString(cul);
+                 (System.Math.Floor((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) /
+                                              24.0d)) * 24.0d).ToString(cul);
         }
         catch (Exception e)
         {
@@ -257,7 +257,7 @@ namespace Dbasic
             // The output file is named after the selected directory and placed in a "combined"
             // subfolder.
             line = (b4pdir) + ("\\combined\\") +
-                   (Path.GetFileName((__main_aldirs[(int) (__main_lstdirs.SelectedIndex)].ToString()))) +
+                   (Path.GetFileName((__main_aldirs[__main_lstdirs.SelectedIndex].ToString()))) +
                    (".kml");
             // Path.Combine returns line unchanged when line is rooted, which is the case here
             // because line already starts with b4pdir.
@@ -388,7 +388,7 @@ namespace Dbasic
             }
             ((int) System.Windows.Forms.MessageBox.Show((
                                                          ("All KML files in " +
-                                                          Path.GetFileName((__main_aldirs[(int) (__main_lstdirs.SelectedIndex)].ToString()))) +
+                                                          Path.GetFileName((__main_aldirs[__main_lstdirs.SelectedIndex].ToString()))) +
                                                          (" combined to a single file as ") +
                                                          (line)),
                                                         (" Shashin"),
@@ -431,8 +431,8 @@ namespace Dbasic
         {
             retValue =
                 ((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) - 360.0d *
-                  (System.Math.Floor((double) ((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) /
-                                               360.0d)))).ToString(cul);
+                  (System.Math.Floor((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) /
+                                               360.0d))).ToString(cul);
         }
         catch (Exception e)
         {

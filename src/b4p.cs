@@ -288,7 +288,7 @@ namespace Dbasic {
 			object ob;
 			foreach (DictionaryEntry de in htControls) {
 				ob=de.Value;
-				if (ob is Dbasic.EnhancedControls.CEnhancedForm && ob!=(object)mainForm)((Dbasic.EnhancedControls.CEnhancedForm)ob).Close();
+				if (ob is Dbasic.EnhancedControls.CEnhancedForm && ob!=mainForm)((Dbasic.EnhancedControls.CEnhancedForm)ob).Close();
 				else if (ob is Timer)((Timer)ob).Enabled=false;
 				try{
 					if (ob!=null && ob is IDisposable)((IDisposable)ob).Dispose();
@@ -303,12 +303,12 @@ namespace Dbasic {
 			try {
 				// Index 0, or no selection, is not a usable caption, so the box is unchecked again
 				// and the title is left as it was.
-				if ((double)(__main_cmbgoocom.SelectedIndex)<(double)(1)) {
+				if (__main_cmbgoocom.SelectedIndex<1) {
 					__main_chkset.Checked=bool.Parse("false");
 					return "";
 				}
 				if ((__main_chkset.Checked.ToString(cul).ToLower(cul)=="true")) {
-					__main_txttitle.Text=__main_cmbgoocom.Items[(int)(double)__main_cmbgoocom.SelectedIndex].ToString();
+					__main_txttitle.Text=__main_cmbgoocom.Items[__main_cmbgoocom.SelectedIndex].ToString();
 				}else {
 					__main_txttitle.Text="";
 				}
@@ -321,7 +321,7 @@ namespace Dbasic {
 			try {
 				__main_loadkmlfiles();
 				// On the device the view button is widened to 105 so the longer caption fits.
-				if ((int)(cPPC.CompareTo("true"))==0) {
+				if (cPPC.CompareTo("true")==0) {
 					__main_buttviewgoo.Width=105;
 					__main_buttviewgoo.Text="View in GM";
 				}
@@ -397,7 +397,7 @@ namespace Dbasic {
 					// When the decimal box is unchecked, the coordinates go through
 					// __main_gps2degrees. When it is checked, they are shown with six decimals,
 					// for example 35.681236°.
-					if ((int)(__main_chkdecimal.Checked.ToString(cul).ToLower(cul).CompareTo("false"))==0) {
+					if (__main_chkdecimal.Checked.ToString(cul).ToLower(cul).CompareTo("false")==0) {
 						var__main_output+="Latitude: "+__main_gps2degrees(var__main_geo_lat)+"\r\n";
 						var__main_output+="Longitude: "+__main_gps2degrees(var__main_geo_lon)+"\r\n";
 					}else {
@@ -424,7 +424,7 @@ namespace Dbasic {
 				// timeFormat is switched to "zzz" for a moment to read the local UTC offset. An
 				// offset of "+09:00" is stored as "+09.00".
 				timeFormat="zzz".Replace("M","m").Replace("S","s").Replace("T","t");
-				var__main_zt=new DateTime((long)DateTime.Now.Ticks).ToString(timeFormat,cul).Replace(":",".");
+				var__main_zt=new DateTime(DateTime.Now.Ticks).ToString(timeFormat,cul).Replace(":",".");
 				// After this call timeFormat is "HH:mm:ss", not the "HH:mm" set in the
 				// constructor, so the GMT time line includes seconds from then on.
 				timeFormat="HH:mm:ss".Replace("M","m").Replace("S","s").Replace("T","t");
