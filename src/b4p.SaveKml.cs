@@ -22,7 +22,7 @@ namespace Dbasic
 			// touched.
 			if( __main_txtgooname.Text == "" || Other.SubString(__main_txtgooname.Text, 0, 1) == " " )
 			{
-				((int)MessageBox.Show("No filename specified.", " Shashin", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
+				MessageBox.Show("No filename specified.", " Shashin", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 			}
 			else
 			{
@@ -32,9 +32,8 @@ namespace Dbasic
 				var__main_fn  = b4pdir + "\\documents\\" + __main_txtdocument.Text + "\\" + __main_txtgooname.Text + ".kml";
 				if( File.Exists( Path.Combine( b4pdir , var__main_fn)).ToString(cul).ToLower(cul) == "true" )
 				{
-					// 7 is the No result; answering No leaves the existing file and the photo
-					// counter as they are.
-					if( ((int)MessageBox.Show("File exists. Overwrite?", " Save KML", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul) == "7" )
+					// Answering No leaves the existing file and the photo counter as they are.
+					if( MessageBox.Show("File exists. Overwrite?", " Save KML", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No )
 					{
 					return "";
 					}
@@ -206,7 +205,6 @@ namespace Dbasic
 		
 		private string __main_lstdirs_selectionchanged(string var__main_index, string var__main_value)
 		{
-			string var__main_msg  = "";
 			try
 			{
 			__main_getkmlfiles(var__main_index);
@@ -218,8 +216,7 @@ namespace Dbasic
 				{
 					return "";
 				}
-				var__main_msg  = ((int)MessageBox.Show("Delete empty document?", " File Manager", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
-				if( LCompareEqual(var__main_msg, "7") )
+				if( MessageBox.Show("Delete empty document?", " File Manager", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No )
 				{
 					return "";
 				}
@@ -296,23 +293,22 @@ namespace Dbasic
 			var__main_msg  = localVars[0];
 			if(err__main_mnusetsystemdatetime_click==1) {
 				err__main_mnusetsystemdatetime_click=0;
-				((int)MessageBox.Show("Error setting Date and Time.", " GPS Date and Time", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul);
+				MessageBox.Show("Error setting Date and Time.", " GPS Date and Time", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 				return "";
 			}
 			}
 			// A zero time from the receiver is treated as no fix yet, and the clock is left alone.
 			if( __main_gps.Time.ToString(cul) == "0" )
 			{
-				((int)MessageBox.Show("GPS Time not available.", " GPS Date and Time", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
+				MessageBox.Show("GPS Time not available.", " GPS Date and Time", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				return "";
 			}
 			// GPS time is taken as ticks, so var__main_dtz must also be in ticks; an offset given
 			// in hours would shift the clock by only a few hundred nanoseconds.
 			var__main_t  = (__main_gps.Time + (var__main_dtz == "" ? 0d : double.Parse(var__main_dtz, cul))).ToString(cul);
 			var__main_msg  = "GPS date and time converted to local is " + "\r\n" + new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).ToString(dateFormat, cul) + " " + new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).ToString(timeFormat, cul) + "\r\n" + "Set device time?";
-			var__main_msg  = ((int)MessageBox.Show(var__main_msg, " Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
-			// MessageBox returns 7 for No; any other answer goes on to set the clock.
-			if( LCompareEqual(var__main_msg, "7") )
+			// Answering No leaves the clock alone; any other answer goes on to set it.
+			if( MessageBox.Show(var__main_msg, " Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No )
 			{
 				return "";
 			}
@@ -323,7 +319,7 @@ namespace Dbasic
 			// The date is set before the time, both from the same tick value, so the device ends
 			// up on the converted GPS moment shown in the confirmation box.
 			__main_systime.SetTime(new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Hour, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Minute, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Second);
-			((int)MessageBox.Show("GPS Date and Time set.", " GPS Date and Time", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
+			MessageBox.Show("GPS Date and Time set.", " GPS Date and Time", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 			return "";
 			} catch (Exception ex) {
 			// On a failure after the marker, the method saves its locals and calls itself once;
@@ -525,7 +521,7 @@ namespace Dbasic
 				htStreams.Remove("_main_c1");
 				System.GC.Collect();
 			}
-			((int)MessageBox.Show("KML for Google Earth saved.", " Photo Place File", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1)).ToString(cul);
+			MessageBox.Show("KML for Google Earth saved.", " Photo Place File", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 			return "";
 			}
 			catch (Exception e)

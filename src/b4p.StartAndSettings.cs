@@ -286,12 +286,11 @@ return "";
   
     private string __main_buttfiledelete_click()
   {
-  string __tmpvar; string __main_q = "";
+  string __tmpvar;
     try {if (__main_lstfiles.SelectedIndex < 0)
  return "";//ignore
-// The dialog result is compared by its number. "7" is DialogResult.No, which cancels the delete.
-__main_q = ((int)System.Windows.Forms.MessageBox.Show("Delete " + System.IO.Path.GetFileName(var__main_curfile) + "?", " File Manager", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
-if (LCompareEqual(__main_q,"7"))
+// Answering No cancels the delete.
+if (System.Windows.Forms.MessageBox.Show("Delete " + System.IO.Path.GetFileName(var__main_curfile) + "?", " File Manager", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.No)
  return "";//ignore
 System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__main_curfile));
 // After a delete, the file list of the still-selected folder is reloaded so the deleted file
@@ -312,7 +311,7 @@ __tmpvar = "";
     // are saved.
     try {if (__main_txtdocument.Text == "")
  {
-  ((int)System.Windows.Forms.MessageBox.Show("Please specify a document name.", " Confirmation", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+  System.Windows.Forms.MessageBox.Show("Please specify a document name.", " Confirmation", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
   __main_frmgps.cancelClose = true;
   return "";
  }

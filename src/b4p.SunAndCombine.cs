@@ -226,14 +226,13 @@ namespace Dbasic
                         bool.Parse(("false").ToLower(cul))
                             ? System.Windows.Forms.Cursors.WaitCursor
                             : System.Windows.Forms.Cursors.Default;
-                    ((int) System.Windows.Forms.MessageBox.Show((
+                    System.Windows.Forms.MessageBox.Show((
                                                                  (
                                                                   "One or more of the files to be combined is invalid KML.")),
                                                                 (" Read Error"),
                                                                 System.Windows.Forms.MessageBoxButtons.OK,
                                                                 System.Windows.Forms.MessageBoxIcon.Hand,
-                                                                System.Windows.Forms.MessageBoxDefaultButton.Button1)).
-                        ToString((cul));
+                                                                System.Windows.Forms.MessageBoxDefaultButton.Button1);
                     return "";
                 }
             }
@@ -242,13 +241,12 @@ namespace Dbasic
                 return "";
             if (__main_lstfiles.Items.Count < 2)
             {
-                ((int) System.Windows.Forms.MessageBox.Show((
+                System.Windows.Forms.MessageBox.Show((
                                                              "Cannot combine. There is only one file."),
                                                             (" Shashin"),
                                                             System.Windows.Forms.MessageBoxButtons.OK,
                                                             System.Windows.Forms.MessageBoxIcon.Hand,
-                                                            System.Windows.Forms.MessageBoxDefaultButton.Button1)).
-                    ToString((cul));
+                                                            System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return "";
             }
             Directory.CreateDirectory(Path.Combine((
@@ -265,7 +263,8 @@ namespace Dbasic
                                           b4pdir),
                                          (line))).ToString((cul)).ToLower(cul).ToLower((cul)) == "true")
             {
-                ans = ((int) System.Windows.Forms.MessageBox.Show((
+                // Answering No leaves the existing file untouched.
+                if (System.Windows.Forms.MessageBox.Show((
                                                                    (
                                                                     (
                                                                      (
@@ -278,11 +277,8 @@ namespace Dbasic
                                                                   (" Shashin"),
                                                                   System.Windows.Forms.MessageBoxButtons.YesNo,
                                                                   System.Windows.Forms.MessageBoxIcon.Hand,
-                                                                  System.Windows.Forms.MessageBoxDefaultButton.Button1))
-                    .ToString((cul));
-                // 7 is the numeric value of DialogResult.No, so No leaves the existing file
-                // untouched.
-                if (LCompareEqual(ans, "7"))
+                                                                  System.Windows.Forms.MessageBoxDefaultButton.Button1)
+                    == System.Windows.Forms.DialogResult.No)
                     return "";
             }
             System.Windows.Forms.Cursor.Current =
@@ -386,7 +382,7 @@ namespace Dbasic
                 htStreams.Remove("_main_c1");
                 GC.Collect();
             }
-            ((int) System.Windows.Forms.MessageBox.Show((
+            System.Windows.Forms.MessageBox.Show((
                                                          ("All KML files in " +
                                                           Path.GetFileName((__main_aldirs[__main_lstdirs.SelectedIndex].ToString()))) +
                                                          (" combined to a single file as ") +
@@ -394,8 +390,7 @@ namespace Dbasic
                                                         (" Shashin"),
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                         System.Windows.Forms.MessageBoxIcon.Asterisk,
-                                                        System.Windows.Forms.MessageBoxDefaultButton.Button1)).
-                ToString((cul));
+                                                        System.Windows.Forms.MessageBoxDefaultButton.Button1);
             System.Windows.Forms.Cursor.Current =
                 bool.Parse(("false").ToLower(cul))
                     ? System.Windows.Forms.Cursors.WaitCursor
@@ -706,17 +701,14 @@ namespace Dbasic
         try
         {
             __main_hard.GCCollect();
-            ((int) System.Windows.Forms.MessageBox.Show((
+            System.Windows.Forms.MessageBox.Show((
                                                          (
                                                           "All unused resources released.")),
                                                         (
                                                          (" Garbage Collection")),
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                         System.Windows.Forms.MessageBoxIcon.Asterisk,
-                                                        System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(
-                                                                                                                        (
-                                                                                                                         cul
-                                                                                                                        ));
+                                                        System.Windows.Forms.MessageBoxDefaultButton.Button1);
             retValue = "";
         }
         catch (Exception e)
@@ -729,21 +721,19 @@ namespace Dbasic
 
     string __main_exitprogram()
     {
-        string ans = "";
         string retValue;
         try
         {
-            ans = ((int) System.Windows.Forms.MessageBox.Show((
+            // Answering No sets cancelClose so the form stays open, and no shutdown step runs.
+            if (System.Windows.Forms.MessageBox.Show((
                                                                (
                                                                 "Sure to close Shashin?")),
                                                               (
                                                                (" Confirmation")),
                                                               System.Windows.Forms.MessageBoxButtons.YesNo,
                                                               System.Windows.Forms.MessageBoxIcon.Question,
-                                                              System.Windows.Forms.MessageBoxDefaultButton.Button1)).
-                ToString((cul));
-            // Answering No sets cancelClose so the form stays open, and no shutdown step runs.
-            if (LCompareEqual(ans, "7"))
+                                                              System.Windows.Forms.MessageBoxDefaultButton.Button1)
+                == System.Windows.Forms.DialogResult.No)
             {
                 __main_frmgps.cancelClose = bool.Parse(("true").ToLower(cul));
                 return "";
