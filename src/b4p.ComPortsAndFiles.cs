@@ -84,7 +84,6 @@ namespace Dbasic
             double btInnerCounter;
             double btListLast;
             double btListCounter;
-            string result;
             bool resumeAtEnd = false;
             try
             {
@@ -254,7 +253,7 @@ namespace Dbasic
                 // Runs on both the normal path and the resume path, so al1 never keeps scan
                 // results between calls.
                 __main_al1.Clear();
-                result = "";
+                return "";
             }
             catch (Exception ex)
             {
@@ -264,15 +263,14 @@ namespace Dbasic
                     lastError = ex;
                     err__main_mnuscancom_click = errorStage;
                     localVars = new string[] { btValueName, btSubKey, btNameKey, btPortKey, description, driverKey, driverSubKey, valueName, name, pnpKey, gpsPort, keyKey, friendlyKey, nameKey, pnpId, outerIndex, innerIndex };
-                    result = __main_mnuscancom_click();
+                    return __main_mnuscancom_click();
                 }
                 else
                 {
                     ShowError(ex, "__main_mnuscancom_click");
-                    result = "";// error is handled above
+                    return "";// error is handled above
                 }
             }
-            return result;
         }
 
         /// <summary>

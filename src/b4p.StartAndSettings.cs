@@ -10,8 +10,6 @@ namespace Dbasic {
   public partial class b4p {
     private string __main_app_start()
   {
-  string __tmpvar;
-  string __vlocal0 = ""; string __vlocal1 = ""; string __vlocal2 = ""; string __vlocal3 = ""; string __vlocal4 = ""; string __vlocal5 = ""; string __vlocal6 = ""; string __vlocal7 = ""; string __vlocal8 = ""; string __vlocal9 = ""; string __vlocal10 = ""; string __vlocal11 = "";
     try {htControls.Remove("__main_reg"); __main_reg = new Registry.Registry();htControls.Add("__main_reg",__main_reg);if (!CEnhancedObject.htShemotAzamim.Contains(__main_reg))CEnhancedObject.htShemotAzamim.Add(__main_reg,"__main_reg");htControls.Remove("__main_input"); __main_input = new ControlsExDevice.InputBox();htControls.Add("__main_input",__main_input);if (!CEnhancedObject.htShemotAzamim.Contains(__main_input))CEnhancedObject.htShemotAzamim.Add(__main_input,"__main_input");
 __main_reg.RootKey(unchecked((uint)0x80000001));
 this.__main_registration();
@@ -47,12 +45,12 @@ if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")).ToStrin
   // A missing line becomes "@eof@". That is harmless for text fields, but bool.Parse throws on it,
   // so a short or damaged file ends the reading below with ShowError.
   try {
-  __main_txtauthor.Text = ((__vlocal0=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal0);
-  __main_txtserver.Text = ((__vlocal1=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal1);
-  __main_chkampm.Checked = bool.Parse(((__vlocal2=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal2).ToLower(cul));
-  __main_chkaddnamedate.Checked = bool.Parse(((__vlocal3=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal3).ToLower(cul));
-  __main_chktokyo.Checked = bool.Parse(((__vlocal4=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal4).ToLower(cul));
-  __main_txtdocument.Text = ((__vlocal5=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal5);
+  __main_txtauthor.Text = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
+  __main_txtserver.Text = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
+  __main_chkampm.Checked = bool.Parse((((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@").ToLower(cul));
+  __main_chkaddnamedate.Checked = bool.Parse((((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@").ToLower(cul));
+  __main_chktokyo.Checked = bool.Parse((((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@").ToLower(cul));
+  __main_txtdocument.Text = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
   // A saved document name shorter than three characters, including "@eof@" cut to nothing, is
   // replaced by the default.
   if ((__main_txtdocument.Text.Length) < 3)
@@ -60,13 +58,13 @@ if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")).ToStrin
   // Unlike the other fields, this line has no "@eof@" guard, so a missing line throws here. It
   // also has no range check before the index is set.
   __main_cmbpfile.SelectedIndex = (int)(double.Parse(((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine(),cul));
-  var__main_imgcnt = ((__vlocal6=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal6);
+  var__main_imgcnt = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
   __main_cmbextention.SelectedIndex = (int)(double.Parse(((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine(),cul));
-  var__main_geo_lat = ((__vlocal7=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal7);
-  var__main_geo_lon = ((__vlocal8=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal8);
-  var__main_geo_alt = ((__vlocal9=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal9);
-  __main_chkdst.Checked = bool.Parse(((__vlocal10=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal10).ToLower(cul));
-  __main_chkdecimal.Checked = bool.Parse(((__vlocal11=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null?"@eof@":__vlocal11).ToLower(cul));
+  var__main_geo_lat = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
+  var__main_geo_lon = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
+  var__main_geo_alt = (((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
+  __main_chkdst.Checked = bool.Parse((((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@").ToLower(cul));
+  __main_chkdecimal.Checked = bool.Parse((((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@").ToLower(cul));
   } catch (Exception e) {
    // Answering No ends the program as before. Otherwise what was read stays, a prefix, counter or
    // extension not read takes the first start's default below, the file is closed and start-up
@@ -121,8 +119,7 @@ __main_cmbgoocom.SelectedIndex = 0;
 // Restores the default cursor. This is skipped if an exception left start-up early, so the wait
 // cursor stays.
 System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
-  __tmpvar = "";
-    return __tmpvar;
+  return "";
     } catch (Exception e) {
       ShowError(e, "__main_app_start");
     }
@@ -136,7 +133,7 @@ System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.
     /// </summary>
     private string __main_atnq(string __main_x,string __main_y)
   {
-  string __tmpvar; string __main_w = "";
+  string __main_w = "";
     try {__main_w = Math.Atan((__main_x == "" ? 0 : double.Parse(__main_x, cul))/(__main_y == "" ? 0 : double.Parse(__main_y, cul))).ToString(cul);
 if ((__main_y == "" ? 0 : double.Parse(__main_y, cul)) < 0)
  __main_w = ((__main_w == "" ? 0 : double.Parse(__main_w, cul)) + (var__main_pi == "" ? 0 : double.Parse(var__main_pi, cul))).ToString(cul);
@@ -145,8 +142,7 @@ if ((__main_y == "" ? 0 : double.Parse(__main_y, cul)) > 0)
   if ((__main_x == "" ? 0 : double.Parse(__main_x, cul)) < 0)
    __main_w = ((__main_w == "" ? 0 : double.Parse(__main_w, cul)) + (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))).ToString(cul);
  }
-      __tmpvar = __main_w;
-    return __tmpvar;
+    return __main_w;
     } catch (Exception e) {
       ShowError(e, "__main_atnq");
     }
@@ -186,7 +182,7 @@ return "";
     private string __main_setfilename()
   {
   int error_context = 0; bool resume_skip = false;
-  string __tmpvar; string __vlocal12 = "";
+  string __vlocal12 = "";
     // Resume handling. After an exception, the catch stores the local, sets err__main_setfilename
     // and calls the method again. The second call then skips the whole body once instead of
     // repeating the failure.
@@ -199,8 +195,7 @@ __main_txtgooname.Focus();
 __main_txttitle.Text = "";
 __main_txtgooname.SelectionStart = __main_txtgooname.Text.Length;
  }
-  __tmpvar = "";
-    return __tmpvar;
+  return "";
     } catch (Exception e) {
       if (error_context > 0) {lastError = e;err__main_setfilename = error_context;localVars = new string[] {__vlocal12};return __main_setfilename();}
       ShowError(e, "__main_setfilename");
@@ -220,7 +215,6 @@ return "";
   
     private string __main_pickcoordinates()
   {
-  string __tmpvar;
     try {var__main_ggb = var__main_geo_lat;
 var__main_ggl = var__main_geo_lon;
 var__main_ggh = var__main_geo_alt;
@@ -233,8 +227,7 @@ if (__main_chktokyo.Checked.ToString(cul).ToLower(cul) == "true")
   var__main_ggb = ((double[])var__main_utm)[0].ToString(cul);
   var__main_ggl = ((double[])var__main_utm)[1].ToString(cul);
  }
-__tmpvar = "";
-    return __tmpvar;
+return "";
     } catch (Exception e) {
       ShowError(e, "__main_pickcoordinates");
     }
@@ -248,15 +241,14 @@ __tmpvar = "";
     /// </summary>
     private string __main_azimuth(string __main_r,string __main_d)
   {
-  string __tmpvar; string __main_cs = ""; string __main_ss = ""; string __main_a = ""; 
+  string __main_cs = ""; string __main_ss = ""; string __main_a = ""; 
     try {__main_cs = (-Math.Cos((__main_d == "" ? 0 : double.Parse(__main_d, cul))) * Math.Sin((var__main_sl == "" ? 0 : double.Parse(var__main_sl, cul)) - (__main_r == "" ? 0 : double.Parse(__main_r, cul)))).ToString(cul);
 __main_ss = ((Math.Sin((__main_d == "" ? 0 : double.Parse(__main_d, cul))) * Math.Cos((var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))) - Math.Cos((__main_d == "" ? 0 : double.Parse(__main_d, cul))) * Math.Cos((var__main_sl == "" ? 0 : double.Parse(var__main_sl, cul)) - (__main_r == "" ? 0 : double.Parse(__main_r, cul))) * Math.Sin((var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))))).ToString(cul);
 __main_a = ((Math.Sin((__main_d == "" ? 0 : double.Parse(__main_d, cul))) * Math.Sin((var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))) + Math.Cos((__main_d == "" ? 0 : double.Parse(__main_d, cul))) * Math.Cos((var__main_sl == "" ? 0 : double.Parse(var__main_sl, cul)) - (__main_r == "" ? 0 : double.Parse(__main_r, cul))) * Math.Cos((var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))))).ToString(cul);
 var__main_az = __main_atnq(__main_cs,__main_ss);
 // The elevation is atan of the vertical component over the horizontal length sqrt(cs² + ss²).
 var__main_ho = Math.Atan((__main_a == "" ? 0 : double.Parse(__main_a, cul))/Math.Sqrt((__main_cs == "" ? 0 : double.Parse(__main_cs, cul))*(__main_cs == "" ? 0 : double.Parse(__main_cs, cul))+(__main_ss == "" ? 0 : double.Parse(__main_ss, cul))*(__main_ss == "" ? 0 : double.Parse(__main_ss, cul)))).ToString(cul);
- __tmpvar = "";
-    return __tmpvar;
+ return "";
     } catch (Exception e) {
       ShowError(e, "__main_azimuth");
     }
@@ -286,7 +278,6 @@ return "";
   
     private string __main_buttfiledelete_click()
   {
-  string __tmpvar;
     try {if (__main_lstfiles.SelectedIndex < 0)
  return "";//ignore
 // Answering No cancels the delete.
@@ -296,8 +287,7 @@ System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__main_curfile));
 // After a delete, the file list of the still-selected folder is reloaded so the deleted file
 // disappears from it.
 __main_getkmlfiles(__main_lstdirs.SelectedIndex.ToString(cul));
-__tmpvar = "";
-    return __tmpvar;
+return "";
     } catch (Exception e) {
       ShowError(e, "__main_buttfiledelete_click");
     }
@@ -306,7 +296,6 @@ __tmpvar = "";
   
     private string __main_frmgps_close()
   {
-  string __tmpvar;
     // Closing is refused while the document name is empty, since that name is needed when files
     // are saved.
     try {if (__main_txtdocument.Text == "")
@@ -324,8 +313,7 @@ if (__main_pansetting.Visible.ToString(cul).ToLower(cul) == "true")
  }
 else
  __main_exitprogram();
-__tmpvar = "";
-    return __tmpvar;
+return "";
     } catch (Exception e) {
       ShowError(e, "__main_frmgps_close");
     }
@@ -338,9 +326,7 @@ __tmpvar = "";
     /// </summary>
     private string __main_pai(string __main_x)
   {
-  string __tmpvar;
-    try {__tmpvar = ((__main_x == "" ? 0 : double.Parse(__main_x, cul)) - Math.Floor((__main_x == "" ? 0 : double.Parse(__main_x, cul)) / (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))) * (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))).ToString(cul);
-    return __tmpvar;
+    try {return ((__main_x == "" ? 0 : double.Parse(__main_x, cul)) - Math.Floor((__main_x == "" ? 0 : double.Parse(__main_x, cul)) / (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))) * (var__main_pi2 == "" ? 0 : double.Parse(var__main_pi2, cul))).ToString(cul);
     } catch (Exception e) {
       ShowError(e, "__main_pai");
     }
@@ -349,7 +335,7 @@ __tmpvar = "";
   
     private string __main_fileopenshow()
   {
-  string __tmpvar; string __main_s = ""; string __main_r = ""; string __main_q = ""; string __main_t = "";
+  string __main_s = ""; string __main_r = ""; string __main_q = ""; string __main_t = "";
     // The stream key "_main_c1" is shared with the settings reader and writer. Adding a key that
     // is already present throws, so each user must remove it before the next one adds it.
     try {htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir, var__main_curfile), System.Text.Encoding.UTF8));
@@ -383,8 +369,7 @@ if (htStreams.Contains("_main_c1"))
   htStreams.Remove("_main_c1");
   System.GC.Collect();
  }
-__tmpvar = "";
-    return __tmpvar;
+return "";
     } catch (Exception e) {
       // A file lacking a tag throws above: its reader is closed here, so the next open or save can add
       // the key again.
@@ -400,13 +385,11 @@ __tmpvar = "";
   
     private string __main_chkdst_click()
   {
-  string __tmpvar;
     try {if (__main_chkdst.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
  var__main_sv = "1";
 else
  var__main_sv = "0";
-__tmpvar = "";
-    return __tmpvar;
+return "";
     } catch (Exception e) {
       ShowError(e, "__main_chkdst_click");
     }
@@ -415,7 +398,7 @@ __tmpvar = "";
   
     private string __main_savegpsinifile()
   {
-  string __main_q; double __main_kdx0; double __main_kdx1; string __main_kdx2;
+  double __main_kdx0; double __main_kdx1;
     try {htStreams.Add("_main_c1",new CStreamWriter(System.IO.Path.Combine(b4pdir, "shashin.ini"), false, System.Text.Encoding.UTF8));
 ((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(__main_txtauthor.Text);
 ((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(__main_txtserver.Text);
@@ -433,15 +416,13 @@ __tmpvar = "";
 ((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(__main_chkdecimal.Checked.ToString(cul).ToLower(cul));
 // Twenty "0" lines are written after the real fields. The reader stops after the fourteenth line
 // and ignores them.
-__main_q = (20).ToString(cul);
-__main_kdx0 = (double.Parse((__main_q),cul));
-__main_kdx1 = (double.Parse(("1"),cul));
+__main_kdx0 = 20;
+__main_kdx1 = 1;
 for (  ; __main_kdx1 <= __main_kdx0; ) {
 {
 ((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine("0");
  if (((__main_kdx1 += 1)>__main_kdx0 && 1 > 0) || (__main_kdx1 < __main_kdx0 && 1 < 0))
  break;
-__main_kdx2 = __main_kdx1.ToString(cul);
  }
 }
 if (htStreams.Contains("_main_c1"))
@@ -459,7 +440,7 @@ return "";
   
     private string __main_loadkmlfiles()
   {
-  string __main_q; double __main_kdx0; double __main_kdx1; string __main_kdx2;
+  double __main_kdx0; double __main_kdx1;
     try {__main_lstdirs.Items.Clear();
 __main_aldirs.Clear();
 this.Other.DirSearch("__main_aldirs",b4pdir + @"\" + "documents","*").ToString(cul);
@@ -467,15 +448,13 @@ this.Other.DirSearch("__main_aldirs",b4pdir + @"\" + "documents","*").ToString(c
 __main_aldirs.Sort(this.Other.GetComparar(1));
 // The upper bound is Count - 1. With no folders it is -1, so the loop body never runs and nothing
 // is selected.
-__main_q = (__main_aldirs.Count - 1).ToString(cul);
-__main_kdx0 = (double.Parse((__main_q),cul));
-__main_kdx1 = (double.Parse(("0"),cul));
+__main_kdx0 = __main_aldirs.Count - 1;
+__main_kdx1 = 0;
 for (  ; __main_kdx1 <= __main_kdx0; ) {
 {
 __main_lstdirs.Items.Add(System.IO.Path.GetFileName(__main_aldirs[(int)__main_kdx1].ToString()));
  if (((__main_kdx1 += 1)>__main_kdx0 && 1 > 0) || (__main_kdx1 < __main_kdx0 && 1 < 0))
  break;
-__main_kdx2 = __main_kdx1.ToString(cul);
  }
 }
 if (__main_aldirs.Count > 0)

@@ -48,10 +48,8 @@ namespace Dbasic
                     break;
                 tmpName = (tmpName) + (((char) (((byte[]) var__main_zti)[(int) (
                                                                 i == "" ? 0 : double.Parse((i), cul))])).ToString((cul)));
-                {
-                    double index0 = (index = (index) + (2));
-                    i = (index0.ToString((cul)));
-                }
+                index = (index) + (2);
+                i = (index.ToString((cul)));
             }
             return tmpName;
         }
@@ -81,7 +79,6 @@ namespace Dbasic
         string y = "";
         string yhoku = "";
         string dut = "";
-        string retValue;
         try
         {
             // dut is the UT time of day expressed in degrees (hours × 15). It uses the same zone
@@ -139,14 +136,13 @@ namespace Dbasic
                                        (var__main_sl == "" ? 0 : double.Parse((var__main_sl), cul)) /
                                        (var__main_rad == "" ? 0 : double.Parse((var__main_rad), cul)) +
                                        (var__main_gl == "" ? 0 : double.Parse((var__main_gl), cul)))).ToString(cul));
-            retValue = "";
+            return "";
         }
         catch (Exception e)
         {
             ShowError(e, "__main_juliandate");
-            retValue = "";
+            return "";
         }
-        return retValue;
     }
     string __main_mnuopenge_click()
     {
@@ -176,10 +172,9 @@ namespace Dbasic
     /// </summary>
     string __main_hrs(string var__main_x)
     {
-        string retValue;
         try
         {
-            retValue =
+            return
                 ((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) -
                  (System.Math.Floor((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) /
                                               24.0d)) * 24.0d).ToString(cul);
@@ -187,9 +182,8 @@ namespace Dbasic
         catch (Exception e)
         {
             ShowError(e, "__main_hrs");
-            retValue = "";
+            return "";
         }
-        return retValue;
     }
 
     string __main_buttcombine_click()
@@ -368,12 +362,10 @@ namespace Dbasic
                                                                            fileText) +
                                                                           (
                                                                            ("\r" + "\n")));
-                {
-                    // The counter is kept both as a double and as its string copy ans. ans is what
-                    // indexes alfiles and what is saved for re-entry.
-                    double index0 = (index = (index) + (1));
-                    ans = (index0.ToString((cul)));
-                }
+                // The counter is kept both as a double and as its string copy ans. ans is what
+                // indexes alfiles and what is saved for re-entry.
+                index = (index) + (1);
+                ans = (index.ToString((cul)));
             }
             ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(("</Document>\r\n</kml>"));
             if (htStreams.Contains("_main_c1"))
@@ -421,10 +413,9 @@ namespace Dbasic
     /// </summary>
     string __main_ang(string var__main_x)
     {
-        string retValue;
         try
         {
-            retValue =
+            return
                 ((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) - 360.0d *
                   (System.Math.Floor((var__main_x == "" ? 0 : double.Parse((var__main_x), cul)) /
                                                360.0d))).ToString(cul);
@@ -432,16 +423,14 @@ namespace Dbasic
         catch (Exception e)
         {
             ShowError(e, "__main_ang");
-            retValue = "";
+            return "";
         }
-        return retValue;
     }
     string __main_sunposition()
     {
         string xyz = "";
         string w = "";
         string dts = "";
-        string retValue;
         try
         {
             // dts is Julian years since J2000.0, with the same 64 s correction used in juliandate.
@@ -560,19 +549,17 @@ namespace Dbasic
             // raz and dez are filled in by the ecliptic-to-equator step, so the call order must
             // stay as it is.
             __main_azimuth(((var__main_raz)), ((var__main_dez)));
-            retValue = "";
+            return "";
         }
         catch (Exception e)
         {
             ShowError(e, "__main_sunposition");
-            retValue = "";
+            return "";
         }
-        return retValue;
     }
 
     string __main_chkampm_click()
     {
-        string retValue;
         try
         {
             if ((__main_chkampm.Checked).ToString((cul)).ToLower(cul) == "true")
@@ -588,14 +575,13 @@ namespace Dbasic
                 dateFormat = ("dd/mm/yyyy").ToLower(cul).Replace(("m"), ("M"));
                 timeFormat = ("HH:mm:ss").Replace(("M"), ("m")).Replace(("S"), ("s")).Replace(("T"), ("t"));
             }
-            retValue = "";
+            return "";
         }
         catch (Exception e)
         {
             ShowError(e, "__main_chkampm_click");
-            retValue = "";
+            return "";
         }
-        return retValue;
     }
 
     string __main_mnucompass_click()
@@ -697,7 +683,6 @@ namespace Dbasic
     }
     string __main_mnugc_click()
     {
-        string retValue;
         try
         {
             __main_hard.GCCollect();
@@ -709,19 +694,17 @@ namespace Dbasic
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                         System.Windows.Forms.MessageBoxIcon.Asterisk,
                                                         System.Windows.Forms.MessageBoxDefaultButton.Button1);
-            retValue = "";
+            return "";
         }
         catch (Exception e)
         {
             ShowError(e, "__main_mnugc_click");
-            retValue = "";
+            return "";
         }
-        return retValue;
     }
 
     string __main_exitprogram()
     {
-        string retValue;
         try
         {
             // Answering No sets cancelClose so the form stays open, and no shutdown step runs.
@@ -757,15 +740,13 @@ namespace Dbasic
                 bool.Parse(("false").ToLower(cul))
                     ? System.Windows.Forms.Cursors.WaitCursor
                     : System.Windows.Forms.Cursors.Default;
-            retValue = "";
+            return "";
         }
         catch (Exception e)
         {
             ShowError(e, "__main_exitprogram");
-            retValue = "";
+            return "";
         }
-
-        return retValue;
     }
 }
 }
