@@ -104,7 +104,7 @@ __main_labtz.Text = ("Info: Your time zone is GMT " + var__main_zt + "H");
 // second, so 36,000,000,000 per hour). For example, zone "9" with DST on gives (9 + 1) ×
 // 36,000,000,000 = 360,000,000,000 ticks. Clicking chkdst later changes var__main_sv but leaves
 // this value as it is.
-var__main_dtz = (((var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))) * 36000000000).ToString(cul);
+var__main_dtz = (((var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))) * TimeSpan.TicksPerHour).ToString(cul);
 // Both document folders are created on every start. CreateDirectory does nothing when a folder
 // already exists, and it creates the parent folder too.
 System.IO.Directory.CreateDirectory(System.IO.Path.Combine(b4pdir, "documents"));
@@ -358,9 +358,9 @@ var__main_ggb = this.Other.SubString(__main_t,(int)((__main_s == "" ? 0 : double
 __main_s = __main_t.IndexOf("<altitude>",0).ToString(cul);
 __main_q = __main_t.IndexOf("</altitude>",(int)((__main_s == "" ? 0 : double.Parse(__main_s, cul))+1)).ToString(cul);
 var__main_ggh = this.Other.SubString(__main_t,(int)((__main_s == "" ? 0 : double.Parse(__main_s, cul)) + 10),(int)((__main_q == "" ? 0 : double.Parse(__main_q, cul)) - (__main_s == "" ? 0 : double.Parse(__main_s, cul)) - 10));
-// The coordinates are rounded to 8 decimals for display only. Character 176 is the degree sign.
+// The coordinates are rounded to 8 decimals for display only.
 // The caption is shown as typed, with the characters escaped in the file turned back.
-__main_t = (("Caption: " + System.Net.WebUtility.HtmlDecode(__main_r) + "\r\n") + "Latitude: " + Math.Round((var__main_ggb == "" ? 0 : double.Parse(var__main_ggb, cul)),8).ToString(cul) + (char)(176) + "\r\n" + "Longitude: " + Math.Round((var__main_ggl == "" ? 0 : double.Parse(var__main_ggl, cul)),8).ToString(cul) + (char)(176) + "\r\n");
+__main_t = (("Caption: " + System.Net.WebUtility.HtmlDecode(__main_r) + "\r\n") + "Latitude: " + Math.Round((var__main_ggb == "" ? 0 : double.Parse(var__main_ggb, cul)),8).ToString(cul) + '°' + "\r\n" + "Longitude: " + Math.Round((var__main_ggl == "" ? 0 : double.Parse(var__main_ggl, cul)),8).ToString(cul) + '°' + "\r\n");
 __main_t = (__main_t + "Altitude: " + var__main_ggh + " m");
 __main_labfile.Text = __main_t;
 if (htStreams.Contains("_main_c1"))

@@ -86,11 +86,11 @@ namespace Dbasic
             dut = (((DateTime.Now.Hour) - ((var__main_zt == "" ? 0 : double.Parse((var__main_zt), cul)) +
                                            (var__main_sv == "" ? 0 : double.Parse((var__main_sv), cul))) +
                     ((DateTime.Now.Minute) / 60.0d) + ((DateTime.Now.Second) / 3600.0d)) * 15.0d).ToString(cul);
-            // Ticks / 864000000000 is the number of days since 0001-01-01, and adding 1721425.5
+            // Ticks / TicksPerDay is the number of days since 0001-01-01, and adding 1721425.5
             // turns that into a Julian date. For example, 2000-01-01 12:00 is 730119.5 days, which
             // gives JD 2451545.0. Subtracting (zt + sv) / 24 converts local clock time to UT, so
             // the time zone and summer offset must be in hours.
-            var__main_jd = (((DateTime.Now.Ticks) / 864000000000.0d) +
+            var__main_jd = (((DateTime.Now.Ticks) / (double) TimeSpan.TicksPerDay) +
                             1721425.5d -
                             ((var__main_zt == "" ? 0 : double.Parse((var__main_zt), cul)) +
                              (var__main_sv == "" ? 0 : double.Parse((var__main_sv), cul))) / 24.0d).ToString(cul);

@@ -356,7 +356,7 @@ namespace Dbasic {
 					// The timer is stopped when disconnecting and started only after Open, so no
 					// tick runs against a closed port.
 					__main_timer1.Enabled=bool.Parse("false");
-					__main_frmgps.drawString(__main_frmgps.graphics,"GPS OFF",10,20,15,400,400,Color.FromArgb(-16777216));
+					__main_frmgps.drawString(__main_frmgps.graphics,"GPS OFF",10,20,15,400,400,Color.Black);
 					__main_buttopengps.Text="Connect";
 					__main_imgsat.MyBitmap=this.Other.GetBitmapFromString("ant-off.gif");
 					__main_buttantenna.MyBitmap=this.Other.GetBitmapFromString("ant-off.gif");
@@ -364,7 +364,7 @@ namespace Dbasic {
 				} else {
 					__main_gps.Open();
 					__main_buttopengps.Text="GPS ON";
-					__main_frmgps.drawString(__main_frmgps.graphics,"Acquiring data...",10,20,15,400,400,Color.FromArgb(-16777216));
+					__main_frmgps.drawString(__main_frmgps.graphics,"Acquiring data...",10,20,15,400,400,Color.Black);
 					__main_timer1.Enabled=bool.Parse("true");
 					var__main_gpson="true";
 				}
@@ -409,7 +409,7 @@ namespace Dbasic {
 					// sentinel number.
 					var__main_output+="Satellites: "+__main_gps.SatelliteUsedCount.ToString(cul).Replace(__main_gps.InvalidData.ToString(cul),"-")+"/"+__main_gps.SatellitesInViewCount.ToString(cul).Replace(__main_gps.InvalidData.ToString(cul),"-")+" PDOP: "+__main_gps.PositionDilutionOfPrecision.ToString(cul).Replace(__main_gps.InvalidData.ToString(cul),"-");
 					__main_frmgps.drawImage(__main_frmgps.graphics, this.Other.GetBitmapFromString(__main_imglist[2]), 0, 0, 240, 136);
-					__main_frmgps.drawString(__main_frmgps.graphics,var__main_output,11,15,15,400,400,Color.FromArgb(-16777216));
+					__main_frmgps.drawString(__main_frmgps.graphics,var__main_output,11,15,15,400,400,Color.Black);
 				} else {
 						__main_imgsat.MyBitmap=this.Other.GetBitmapFromString("ant-off.gif");
 						__main_buttantenna.MyBitmap=this.Other.GetBitmapFromString("ant-off.gif");
@@ -466,8 +466,8 @@ namespace Dbasic {
 				// Y is subtracted because screen Y grows downward. With a positive cosine the
 				// point is placed above the centre.
 				var__main_ys=(120-System.Math.Cos(var__main_az=="" ? 0 : double.Parse(var__main_az,cul))*75).ToString(cul);
-				__main_frmcompass.line(__main_frmcompass.graphics, 120,120,(int)(var__main_xs==""? 0 : double.Parse(var__main_xs,cul)),(int)(var__main_ys==""? 0 : double.Parse(var__main_ys,cul)),Color.FromArgb(-1),false,false);
-				__main_frmcompass.circle(__main_frmcompass.graphics,(int)(var__main_xs==""? 0 : double.Parse(var__main_xs,cul)),(int)(var__main_ys==""? 0 : double.Parse(var__main_ys,cul)),6,Color.FromArgb(-256),true);
+				__main_frmcompass.line(__main_frmcompass.graphics, 120,120,(int)(var__main_xs==""? 0 : double.Parse(var__main_xs,cul)),(int)(var__main_ys==""? 0 : double.Parse(var__main_ys,cul)),Color.White,false,false);
+				__main_frmcompass.circle(__main_frmcompass.graphics,(int)(var__main_xs==""? 0 : double.Parse(var__main_xs,cul)),(int)(var__main_ys==""? 0 : double.Parse(var__main_ys,cul)),6,Color.Yellow,true);
 				// The azimuth is stored in radians and shown in whole degrees. For example, 1.5708
 				// × 57.2957795 rounds to 90°.
 				__main_imgbuttaz.Text="Azimuth " + (Math.Round((var__main_az=="" ? 0 : double.Parse(var__main_az,cul))*(var__main_rad=="" ? 0 : double.Parse(var__main_rad,cul)),0)).ToString(cul)+'°';
