@@ -75,7 +75,7 @@ namespace Dbasic
 			string var__main_i  = "";
 			ArrayList ALvar__main_allFiles ;
 			string var__main_x  = "";
-			double var1, var2;
+			double last, counter;
 			try
 			{
 			ALvar__main_allFiles  = new ArrayList();
@@ -96,13 +96,13 @@ namespace Dbasic
 			else
 			{
 				var__main_i  = "0";
-				var1 = ((System.Collections.ArrayList)htControls["__main_allfiles"]).Count - 1d;
-			var2  = double.Parse(var__main_i, cul);
-			while( var2 <= var1)
+				last = ((System.Collections.ArrayList)htControls["__main_allfiles"]).Count - 1d;
+			counter  = double.Parse(var__main_i, cul);
+			while( counter <= last)
 			{
 				__main_lstfiles.Items.Add(Path.GetFileName(((System.Collections.ArrayList)htControls["__main_allfiles"])[(int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul))].ToString()));
-				var2 = var2 + 1d;
-				var__main_i  = var2.ToString(cul);
+				counter = counter + 1d;
+				var__main_i  = counter.ToString(cul);
 			}
 			}
 			}
@@ -238,7 +238,7 @@ namespace Dbasic
 			string var__main_f  = "";
 			string var__main_n  = "";
 			string var__main_i  = "";
-			double var1, var2;
+			double last, counter;
 			try
 			{
 			__main_alquick.Clear();
@@ -247,15 +247,15 @@ namespace Dbasic
 			// below reads the last entry as the maximum.
 			__main_alquick.Sort(Other.GetComparar(1));
 			var__main_i  = "0";
-			var1 = __main_alquick.Count - 1d;
-			var2  = double.Parse(var__main_i, cul);
-			while( var2 <= var1)
+			last = __main_alquick.Count - 1d;
+			counter  = double.Parse(var__main_i, cul);
+			while( counter <= last)
 			{
 				// The search returns full paths; each entry is cut to its bare name without ".kml"
 				// so that it can be parsed as a number below.
 				__main_alquick[(int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul))] = Path.GetFileName(__main_alquick[(int)(var__main_i == "" ? 0d : double.Parse(var__main_i, cul))].ToString().Replace(".kml", ""));
-				var2 = var2 + 1d;
-				var__main_i  = var2.ToString(cul);
+				counter = counter + 1d;
+				var__main_i  = counter.ToString(cul);
 			}
 			if( __main_alquick.Count.ToString(cul) == "0" )
 			{
@@ -283,7 +283,7 @@ namespace Dbasic
 		{
 			string var__main_msg  = "";
 			string var__main_t  = "";
-			int e = 0;
+			int errorStage = 0;
 			try
 			{
 			// This branch runs only on the re-entry made from the catch block below; localVars
@@ -312,10 +312,10 @@ namespace Dbasic
 			{
 				return "";
 			}
-			// e is set to 1 just before the clock is changed, so only a failure while setting date
-			// or time re-enters this method with the error flag; a failure earlier falls through
-			// to ShowError instead.
-			e=1;__main_systime.SetDate(new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Month, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Day, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Year);
+			// errorStage is set to 1 just before the clock is changed, so only a failure while
+			// setting date or time re-enters this method with the error flag; a failure earlier
+			// falls through to ShowError instead.
+			errorStage=1;__main_systime.SetDate(new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Month, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Day, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Year);
 			// The date is set before the time, both from the same tick value, so the device ends
 			// up on the converted GPS moment shown in the confirmation box.
 			__main_systime.SetTime(new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Hour, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Minute, new DateTime((long)(var__main_t == "" ? 0d : double.Parse(var__main_t, cul))).Second);
@@ -325,9 +325,9 @@ namespace Dbasic
 			// On a failure after the marker, the method saves its locals and calls itself once;
 			// the re-entry sees err equal to 1, clears it, shows the error box and returns, so the
 			// recursion is one level deep.
-			if(e>0) {
+			if(errorStage>0) {
 			lastError=ex;
-			err__main_mnusetsystemdatetime_click=e;
+			err__main_mnusetsystemdatetime_click=errorStage;
 			localVars=new string[] {var__main_msg, var__main_t};
 			return __main_mnusetsystemdatetime_click();
 			}

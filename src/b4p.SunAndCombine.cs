@@ -188,11 +188,11 @@ namespace Dbasic
 
     string __main_buttcombine_click()
     {
-        string xyz = "";
+        string placemarkStart = "";
         string line = "";
         string fileText = "";
-        string ans = "";
-        int lns = 0;
+        string fileIndex = "";
+        int errorStage = 0;
 
         try
         {
@@ -201,10 +201,10 @@ namespace Dbasic
             // they were saved.
             if (err__main_buttcombine_click > 0)
             {
-                ans = localVars[3];
+                fileIndex = localVars[3];
                 fileText = localVars[2];
                 line = localVars[1];
-                xyz = localVars[0];
+                placemarkStart = localVars[0];
                 if (err__main_buttcombine_click == 1)
                 {
                     err__main_buttcombine_click = 0;
@@ -281,7 +281,7 @@ namespace Dbasic
                     : System.Windows.Forms.Cursors.Default;
             // From this point a failure is reported as invalid KML through the re-entry path, not
             // as a general error.
-            lns = 1;
+            errorStage = 1;
             // The first open, with append set to false, creates or truncates the file. Closing it
             // and reopening in append mode then starts from an empty file.
             htStreams.Add("_main_c1", new CStreamWriter(Path.Combine((
@@ -296,16 +296,16 @@ namespace Dbasic
             htStreams.Add("_main_c1", new CStreamWriter(Path.Combine((
                                                                       b4pdir),
                                                                      (line)), true, Encoding.UTF8));
-            ans = "0";
+            fileIndex = "0";
             double endIndx = (__main_alfiles.Count) - 1;
-            double index = (double.Parse((ans), cul));
+            double index = (double.Parse((fileIndex), cul));
             while (index <= endIndx)
             {
                 htStreams.Add("_main_c2",
                               new CStreamReader(Path.Combine((
                                                               b4pdir),
                                                              (__main_alfiles[
-                                                              (int) (ans == "" ? 0 : double.Parse((ans), cul))].ToString())),
+                                                              (int) (fileIndex == "" ? 0 : double.Parse((fileIndex), cul))].ToString())),
                                                 Encoding.UTF8));
                 fileText = ((System.IO.StreamReader) htStreams["_main_c2"]).ReadToEnd();
                 if (htStreams.Contains("_main_c2"))
@@ -317,9 +317,9 @@ namespace Dbasic
                 System.Windows.Forms.Application.DoEvents();
                 // Only the first file supplies the header: its text up to the first <Placemark>,
                 // including the Document opening.
-                if (LCompareEqual(ans, "0"))
+                if (LCompareEqual(fileIndex, "0"))
                 {
-                    xyz = fileText.IndexOf(("<Placemark>"), (0)).ToString((cul));
+                    placemarkStart = fileText.IndexOf(("<Placemark>"), (0)).ToString((cul));
                     ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((
                                                                                (
                                                                                 this.Other.SubString(
@@ -327,12 +327,12 @@ namespace Dbasic
                                                                                                       fileText),
                                                                                                      (0),
                                                                                                      (int)
-                                                                                                     (xyz == ""
+                                                                                                     (placemarkStart == ""
                                                                                                           ? 0
                                                                                                           : double
                                                                                                                 .Parse(
                                                                                                                        (
-                                                                                                                        xyz),
+                                                                                                                        placemarkStart),
                                                                                                                        cul)))
                                                                                     )) +
                                                                               (
@@ -362,10 +362,10 @@ namespace Dbasic
                                                                            fileText) +
                                                                           (
                                                                            ("\r" + "\n")));
-                // The counter is kept both as a double and as its string copy ans. ans is what
-                // indexes alfiles and what is saved for re-entry.
+                // The counter is kept both as a double and as its string copy fileIndex. fileIndex
+                // is what indexes alfiles and what is saved for re-entry.
                 index = (index) + (1);
-                ans = (index.ToString((cul)));
+                fileIndex = (index.ToString((cul)));
             }
             ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(("</Document>\r\n</kml>"));
             if (htStreams.Contains("_main_c1"))
@@ -391,13 +391,13 @@ namespace Dbasic
         }
         catch (System.Exception e)
         {
-            if (lns > 0)
+            if (errorStage > 0)
             {
                 lastError = e;
-                err__main_buttcombine_click = lns;
-                // The save order is xyz, line, fileText, ans, and it must match the restore order
-                // at the top.
-                localVars = new string[3 + 1] {xyz, line, fileText, ans};
+                err__main_buttcombine_click = errorStage;
+                // The save order is placemarkStart, line, fileText, fileIndex, and it must match
+                // the restore order at the top.
+                localVars = new string[3 + 1] {placemarkStart, line, fileText, fileIndex};
                 // Calling the method again with the error flag set shows the read-error message
                 // and cleans up.
                 return __main_buttcombine_click();
@@ -428,7 +428,7 @@ namespace Dbasic
     }
     string __main_sunposition()
     {
-        string xyz = "";
+        string eclipticLatitude = "";
         string w = "";
         string dts = "";
         try
@@ -544,8 +544,8 @@ namespace Dbasic
                     ((w == "" ? 0 : double.Parse((w), cul)) +
                      ((var__main_pi2 == "" ? 0 : double.Parse((var__main_pi2), cul)))).ToString(cul);
             // The sun's ecliptic latitude is taken as zero.
-            xyz = "0";
-            __main_ecliptic2equator((w), (xyz));
+            eclipticLatitude = "0";
+            __main_ecliptic2equator((w), (eclipticLatitude));
             // raz and dez are filled in by the ecliptic-to-equator step, so the call order must
             // stay as it is.
             __main_azimuth(((var__main_raz)), ((var__main_dez)));
