@@ -340,7 +340,7 @@ namespace Dbasic
                 __main_txttitle.Text = __main_txtgooname.Text;
                 // Focusing the title copies the file name into it and unchecks chkset. After that,
                 // a combo selection fills only the description and no longer overwrites the title.
-                __main_chkset.Checked = Boolean.Parse("false".ToLower(cul));
+                __main_chkset.Checked = false;
                 return "";
             }
             catch (Exception ex)
@@ -355,7 +355,7 @@ namespace Dbasic
             {
                 // Blocks for up to 5000 ms waiting for GPS data. Only a "true" result triggers
                 // decoding, so a tick with no fix leaves the last position unchanged.
-                if ((__main_gps.GetGpsData(5000).ToString(cul).ToLower(cul) == "true"))
+                if (__main_gps.GetGpsData(5000))
                 {
                     __main_gps_gpsdecoded();
                 }
@@ -445,7 +445,7 @@ namespace Dbasic
                 // Replaces the description with the selected value and a newline. The title
                 // follows it only while chkset is checked.
                 __main_txtdescription.Text = var__main_value + System.Environment.NewLine;
-                if ((__main_chkset.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true"))
+                if (__main_chkset.Checked)
                 {
                     __main_txttitle.Text = var__main_value;
                 }
@@ -462,7 +462,7 @@ namespace Dbasic
             try
             {
                 // Toggles the settings panel. The form is refreshed so the change shows at once.
-                __main_pansetting.Visible = Boolean.Parse((!(__main_pansetting.Visible.ToString(cul).ToLower(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul));
+                __main_pansetting.Visible = !__main_pansetting.Visible;
                 __main_frmgps.Refresh();
                 return "";
             }

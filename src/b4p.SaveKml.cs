@@ -30,7 +30,7 @@ namespace Dbasic
 				// nothing when the folder already exists.
 				Directory.CreateDirectory( Path.Combine( b4pdir , b4pdir + "\\documents\\" + __main_txtdocument.Text));
 				var__main_fn  = b4pdir + "\\documents\\" + __main_txtdocument.Text + "\\" + __main_txtgooname.Text + ".kml";
-				if( File.Exists( Path.Combine( b4pdir , var__main_fn)).ToString(cul).ToLower(cul) == "true" )
+				if( File.Exists( Path.Combine( b4pdir , var__main_fn)) )
 				{
 					// Answering No leaves the existing file and the photo counter as they are.
 					if( MessageBox.Show("File exists. Overwrite?", " Save KML", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No )
@@ -268,7 +268,7 @@ namespace Dbasic
 			var__main_f  = b4pdir + "\\documents\\quicksave\\" + var__main_n + ".kml";
 			// Quick marks always carry author and date, so the checkbox is forced on before the
 			// file is written.
-			__main_chkaddnamedate.Checked = bool.Parse("true".ToLower(cul));
+			__main_chkaddnamedate.Checked = true;
 			__main_createkml(var__main_f, __main_txtserver.Text, "Quick Mark " + var__main_n + ".kml", "IMAGE FILE DESCRIPTION COMES HERE.", var__main_n + ".jpg");
 			return "";
 			}
@@ -474,10 +474,10 @@ namespace Dbasic
 			var__main_data  = var__main_data + "\t\t" + "<!--THIS IS THE LOCATION OF YOUR PHOTO FILE-->\r\n";
 			var__main_data  = var__main_data + "\t\t" + "<img src=" + '"'.ToString(cul) + var__main_s + var__main_ph.ToLower(cul) + '"'.ToString(cul) + " />\r\n";
 			var__main_data  = var__main_data + "   <br /><br />" + var__main_k + "\r\n";
-			if(__main_chkaddnamedate.Checked.ToString(cul).ToLower(cul) == "true")
+			if(__main_chkaddnamedate.Checked)
 			{
 			var__main_data  = var__main_data + "<br /><br />Author: " + __main_txtauthor.Text + "<br>\r\n";
-			if(__main_chkampm.Checked.ToString(cul).ToLower(cul) == "true")
+			if(__main_chkampm.Checked)
 			{
 			// The lowercase mask has its m turned back to M so the month is printed and not the
 			// minutes, for example dd/MM/yyyy.

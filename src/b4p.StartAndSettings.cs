@@ -13,7 +13,7 @@ namespace Dbasic {
     try {htControls.Remove("__main_reg"); __main_reg = new Registry.Registry();htControls.Add("__main_reg",__main_reg);if (!CEnhancedObject.htShemotAzamim.Contains(__main_reg))CEnhancedObject.htShemotAzamim.Add(__main_reg,"__main_reg");htControls.Remove("__main_input"); __main_input = new ControlsExDevice.InputBox();htControls.Add("__main_input",__main_input);if (!CEnhancedObject.htShemotAzamim.Contains(__main_input))CEnhancedObject.htShemotAzamim.Add(__main_input,"__main_input");
 __main_reg.RootKey(unchecked((uint)0x80000001));
 this.__main_registration();
-System.Windows.Forms.Cursor.Current = bool.Parse("true".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 htControls.Remove("__main_hard"); __main_hard = new System.Hardware();htControls.Add("__main_hard",__main_hard);if (!CEnhancedObject.htShemotAzamim.Contains(__main_hard))CEnhancedObject.htShemotAzamim.Add(__main_hard,"__main_hard");
 // On the device, a tray icon is added and the built-in browser path is used. On the desktop, the
 // backlight menu is disabled and the desktop browser path is used instead.
@@ -27,7 +27,7 @@ if (this.cPPC == "true")
  }
 else
  {
-  __main_mnubacklight.Enabled = bool.Parse("false".ToLower(cul));
+  __main_mnubacklight.Enabled = false;
   var__main_browser = "c:\\program files\\internet explorer\\iexplore.exe";
  }
 __main_frmsavegoogle.drawImage(__main_frmsavegoogle.graphics, this.Other.GetBitmapFromString(this.__main_imglist[3]), -40, 130, 120, 250);
@@ -39,7 +39,7 @@ htControls.Remove("__main_converter"); __main_converter = new GPS.GPSConverter()
 __main_imgsat.MyBitmap = this.Other.GetBitmapFromString("ant-off.gif");
 // shashin.ini is read in exactly the order __main_savegpsinifile writes it, one value per line.
 // Adding, removing or reordering a field on either side moves every later field to the wrong line.
-if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")).ToString(cul).ToLower(cul) == "true")
+if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")))
  {
   htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir, "shashin.ini"), System.Text.Encoding.UTF8));
   // A missing line becomes "@eof@". That is harmless for text fields, but bool.Parse throws on it,
@@ -95,7 +95,7 @@ else
 if (__main_txtauthor.Text == "")
  __main_txtauthor.Text = this.__main_getownername();
 var__main_zt = this.__main_gettimezone();
-if (__main_chkdst.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+if (__main_chkdst.Checked)
  var__main_sv = "1";
 else
  var__main_sv = "0";
@@ -113,12 +113,12 @@ __main_imgsat.Text = ("\r\n\r\n\r\nQuick Mark");
 __main_frmgps.show();
 htControls.Remove("__main_systime"); __main_systime = new SysTime.SysTime();htControls.Add("__main_systime",__main_systime);if (!CEnhancedObject.htShemotAzamim.Contains(__main_systime))CEnhancedObject.htShemotAzamim.Add(__main_systime,"__main_systime");
 // With no settings file, the settings panel opens on the first start so the user can fill it in.
-if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")).ToString(cul).ToLower(cul) == "false")
- __main_pansetting.Visible = bool.Parse("true".ToLower(cul));
+if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "shashin.ini")))
+ __main_pansetting.Visible = true;
 __main_cmbgoocom.SelectedIndex = 0;
 // Restores the default cursor. This is skipped if an exception left start-up early, so the wait
 // cursor stays.
-System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
   return "";
     } catch (Exception e) {
       ShowError(e, "__main_app_start");
@@ -218,7 +218,7 @@ return "";
     try {var__main_ggb = var__main_geo_lat;
 var__main_ggl = var__main_geo_lon;
 var__main_ggh = var__main_geo_alt;
-if (__main_chktokyo.Checked.ToString(cul).ToLower(cul) == "true")
+if (__main_chktokyo.Checked)
  {
   // Shifts the stored lat/lon from the first ellipsoid (semi-major axis, flattening) to the
   // second, with a -147/506/687 offset. The altitude is passed through unchanged. The geo_* fields
@@ -257,7 +257,7 @@ var__main_ho = Math.Atan((__main_a == "" ? 0 : double.Parse(__main_a, cul))/Math
   
     private string __main_frmcompass_close()
   {
-    try {__main_timercomp.Enabled = bool.Parse("false".ToLower(cul));
+    try {__main_timercomp.Enabled = false;
 return "";
     } catch (Exception e) {
       ShowError(e, "__main_frmcompass_close");
@@ -306,9 +306,9 @@ return "";
  }
 // With the settings panel open, the close button only hides the panel, and the program exits only
 // when the panel is already hidden.
-if (__main_pansetting.Visible.ToString(cul).ToLower(cul) == "true")
+if (__main_pansetting.Visible)
  {
-  __main_pansetting.Visible = bool.Parse("false".ToLower(cul));
+  __main_pansetting.Visible = false;
   __main_frmgps.cancelClose = true;
  }
 else
@@ -385,7 +385,7 @@ return "";
   
     private string __main_chkdst_click()
   {
-    try {if (__main_chkdst.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+    try {if (__main_chkdst.Checked)
  var__main_sv = "1";
 else
  var__main_sv = "0";

@@ -216,10 +216,7 @@ namespace Dbasic
                         htStreams.Remove("_main_c1");
                         GC.Collect();
                     }
-                    System.Windows.Forms.Cursor.Current =
-                        bool.Parse(("false").ToLower(cul))
-                            ? System.Windows.Forms.Cursors.WaitCursor
-                            : System.Windows.Forms.Cursors.Default;
+                    System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                     System.Windows.Forms.MessageBox.Show((
                                                                  (
                                                                   "One or more of the files to be combined is invalid KML.")),
@@ -255,7 +252,7 @@ namespace Dbasic
             // because line already starts with b4pdir.
             if (File.Exists(Path.Combine((
                                           b4pdir),
-                                         (line))).ToString((cul)).ToLower(cul).ToLower((cul)) == "true")
+                                         (line))))
             {
                 // Answering No leaves the existing file untouched.
                 if (System.Windows.Forms.MessageBox.Show((
@@ -275,10 +272,7 @@ namespace Dbasic
                     == System.Windows.Forms.DialogResult.No)
                     return "";
             }
-            System.Windows.Forms.Cursor.Current =
-                bool.Parse(("true").ToLower(cul))
-                    ? System.Windows.Forms.Cursors.WaitCursor
-                    : System.Windows.Forms.Cursors.Default;
+            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             // From this point a failure is reported as invalid KML through the re-entry path, not
             // as a general error.
             errorStage = 1;
@@ -351,8 +345,8 @@ namespace Dbasic
                 htControls.Remove("__main_regex1");
                 __main_regex1 = new Regex.Regex((
                                                  ("<Placemark\\b[^>]*>(.*?)</Placemark>")),
-                                                bool.Parse(("true").ToLower(cul)),
-                                                bool.Parse(("false").ToLower(cul)));
+                                                true,
+                                                false);
                 htControls.Add("__main_regex1", __main_regex1);
                 if (!(CEnhancedObject.htShemotAzamim.Contains((__main_regex1))))
                     CEnhancedObject.htShemotAzamim.Add((__main_regex1), ("__main_regex1"));
@@ -383,10 +377,7 @@ namespace Dbasic
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                         System.Windows.Forms.MessageBoxIcon.Asterisk,
                                                         System.Windows.Forms.MessageBoxDefaultButton.Button1);
-            System.Windows.Forms.Cursor.Current =
-                bool.Parse(("false").ToLower(cul))
-                    ? System.Windows.Forms.Cursors.WaitCursor
-                    : System.Windows.Forms.Cursors.Default;
+            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             return "";
         }
         catch (System.Exception e)
@@ -562,7 +553,7 @@ namespace Dbasic
     {
         try
         {
-            if ((__main_chkampm.Checked).ToString((cul)).ToLower(cul) == "true")
+            if (__main_chkampm.Checked)
             {
                 // After the replacements this gives "MM/dd/yyyy" and "hh:mm:ss tt", a 12-hour
                 // clock with AM/PM.
@@ -588,7 +579,7 @@ namespace Dbasic
     {
         try
         {
-            __main_timercomp.Enabled =bool.Parse(("true").ToLower(cul));
+            __main_timercomp.Enabled =true;
             // The tick is called once directly so the compass shows data before the timer first
             // fires.
             __main_timercomp_tick();
@@ -718,15 +709,12 @@ namespace Dbasic
                                                               System.Windows.Forms.MessageBoxDefaultButton.Button1)
                 == System.Windows.Forms.DialogResult.No)
             {
-                __main_frmgps.cancelClose = bool.Parse(("true").ToLower(cul));
+                __main_frmgps.cancelClose = true;
                 return "";
             }
-            System.Windows.Forms.Cursor.Current =
-                bool.Parse(("true").ToLower(cul))
-                    ? System.Windows.Forms.Cursors.WaitCursor
-                    : System.Windows.Forms.Cursors.Default;
+            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             // The GPS port is closed before settings are saved.
-            if ((__main_gps.Opened).ToString((cul)).ToLower(cul).ToLower((cul)) == "true")
+            if (__main_gps.Opened)
                 __main_gps.Close();
             __main_savegpsinifile();
             __main_registerpath();
@@ -736,10 +724,7 @@ namespace Dbasic
                 __main_hard.BackLightNormal();
                 __main_hard.GCCollect();
             }
-            System.Windows.Forms.Cursor.Current =
-                bool.Parse(("false").ToLower(cul))
-                    ? System.Windows.Forms.Cursors.WaitCursor
-                    : System.Windows.Forms.Cursors.Default;
+            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             return "";
         }
         catch (Exception e)

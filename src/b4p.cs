@@ -304,10 +304,10 @@ namespace Dbasic {
 				// Index 0, or no selection, is not a usable caption, so the box is unchecked again
 				// and the title is left as it was.
 				if (__main_cmbgoocom.SelectedIndex<1) {
-					__main_chkset.Checked=bool.Parse("false");
+					__main_chkset.Checked=false;
 					return "";
 				}
-				if ((__main_chkset.Checked.ToString(cul).ToLower(cul)=="true")) {
+				if (__main_chkset.Checked) {
 					__main_txttitle.Text=__main_cmbgoocom.Items[__main_cmbgoocom.SelectedIndex].ToString();
 				}else {
 					__main_txttitle.Text="";
@@ -355,7 +355,7 @@ namespace Dbasic {
 					__main_gps.Close();
 					// The timer is stopped when disconnecting and started only after Open, so no
 					// tick runs against a closed port.
-					__main_timer1.Enabled=bool.Parse("false");
+					__main_timer1.Enabled=false;
 					__main_frmgps.drawString(__main_frmgps.graphics,"GPS OFF",10,20,15,400,400,Color.Black);
 					__main_buttopengps.Text="Connect";
 					__main_imgsat.MyBitmap=this.Other.GetBitmapFromString("ant-off.gif");
@@ -365,7 +365,7 @@ namespace Dbasic {
 					__main_gps.Open();
 					__main_buttopengps.Text="GPS ON";
 					__main_frmgps.drawString(__main_frmgps.graphics,"Acquiring data...",10,20,15,400,400,Color.Black);
-					__main_timer1.Enabled=bool.Parse("true");
+					__main_timer1.Enabled=true;
 					var__main_gpson="true";
 				}
 				return "";
@@ -397,7 +397,7 @@ namespace Dbasic {
 					// When the decimal box is unchecked, the coordinates go through
 					// __main_gps2degrees. When it is checked, they are shown with six decimals,
 					// for example 35.681236°.
-					if (__main_chkdecimal.Checked.ToString(cul).ToLower(cul).CompareTo("false")==0) {
+					if (!__main_chkdecimal.Checked) {
 						var__main_output+="Latitude: "+__main_gps2degrees(var__main_geo_lat)+"\r\n";
 						var__main_output+="Longitude: "+__main_gps2degrees(var__main_geo_lon)+"\r\n";
 					}else {
