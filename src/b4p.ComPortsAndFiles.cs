@@ -315,9 +315,7 @@ namespace Dbasic
             }
         }
 
-        #region b4p Code
-
-        private string @__main_lstfiles_selectionchanged(string var__main_index, string var__main_value)
+        private string __main_lstfiles_selectionchanged(string var__main_index, string var__main_value)
         {
             try
             {
@@ -333,7 +331,7 @@ namespace Dbasic
                 return "";// error is handled above
             }
         }
-        private string @__main_txttitle_gotfocus()
+        private string __main_txttitle_gotfocus()
         {
             try
             {
@@ -349,7 +347,7 @@ namespace Dbasic
                 return "";// error is handled above
             }
         }
-        private string @__main_timer1_tick()
+        private string __main_timer1_tick()
         {
             try
             {
@@ -367,7 +365,7 @@ namespace Dbasic
                 return "";// error is handled above
             }
         }
-        private string @__main_buttviewgoo_click()
+        private string __main_buttviewgoo_click()
         {
             try
             {
@@ -399,7 +397,7 @@ namespace Dbasic
         /// index, sorted, and selects the first one. Selecting it raises lstfiles' selection
         /// change, which opens that file.
         /// </summary>
-        private string @__main_getkmlfiles(string var__main_index)
+        private string __main_getkmlfiles(string var__main_index)
         {
             string index = "";
             double last;
@@ -433,7 +431,7 @@ namespace Dbasic
                 return "";// error is handled above
             }
         }
-        private string @__main_cmbgoocom_selectionchanged(string var__main_index, string var__main_value)
+        private string __main_cmbgoocom_selectionchanged(string var__main_index, string var__main_value)
         {
             try
             {
@@ -457,7 +455,7 @@ namespace Dbasic
                 return "";// error is handled above
             }
         }
-        private string @__main_buttsetting_click()
+        private string __main_buttsetting_click()
         {
             try
             {
@@ -472,7 +470,5 @@ namespace Dbasic
                 return "";// error is handled above
             }
         }
-
-        #endregion
     }
 }

@@ -262,7 +262,7 @@ namespace Dbasic
 				__main_alquick.Add("0");
 			}
 			// The next quick mark number is the last sorted name plus one; with files 1, 2 and 5
-			// the new one is 6.ksml, and with no files the placeholder "0" gives 1. A file name
+			// the new one is 6.kml, and with no files the placeholder "0" gives 1. A file name
 			// that is not a number makes Parse throw, and no mark is saved.
 			var__main_n  = (double.Parse(__main_alquick[(int)(__main_alquick.Count - 1d)].ToString(), cul) + 1d).ToString(cul);
 			var__main_f  = b4pdir + "\\documents\\quicksave\\" + var__main_n + ".kml";
